@@ -1,0 +1,72 @@
+using UnityEngine;
+
+[System.Serializable]
+public class FrostyBlinkingController : MonoBehaviour
+{
+	public Transform leftEye;
+	
+	public Transform rightEye;
+	
+	private float timeToNextBlink = 4.0f;
+	
+	private int baseY;
+	
+	private int offsetY = -5;
+	
+	private float blinkLength = 0.5f;
+	
+	private int angleMin;
+	
+	private float angleMax = -2.25f;
+	
+	public void Awake()
+	{
+		// Truncated to whole units, so a fractional rest height shifts slightly after the first
+		// blink.
+		baseY = (int)leftEye.localPosition.y;
+	}
+	
+	public void Update()
+	{
+		timeToNextBlink -= Time.deltaTime;
+		
+		if (timeToNextBlink <= 0)
+		{
+			// Counts up from 0 to 1 across the half-second blink once the timer passes zero.
+			var f = -timeToNextBlink / blinkLength;
+			
+			if (f > 1 + 0.0f)
+			{
+				timeToNextBlink = Random.value * 3 + 3; // 3 to 6 seconds
+				// Progress 1 makes the sine zero, so the eyes land back at rest height.
+				drawBlinkProgress(1.0f);
+			}
+			else
+			{
+				drawBlinkProgress(f);
+			}
+		}
+	}
+	
+	public virtual void drawBlinkProgress(float amt)
+	{
+		// Sine over half a turn closes and reopens, for example 0.5 gives the full 5 unit drop.
+		var blinkAmt = Mathf.Sin(amt * 3.1415927f);
+		
+		var yy = baseY + offsetY * blinkAmt;
+		
+		var l = leftEye.localPosition;
+		
+		l.y = yy;
+		
+		leftEye.localPosition = l;
+		
+		var rEYY = baseY + offsetY * blinkAmt;
+		
+		var r = rightEye.localPosition;
+		
+		r.y = rEYY;
+		
+		rightEye.localPosition = r;
+	}
+}

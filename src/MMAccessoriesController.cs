@@ -1,0 +1,35 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class MMAccessoriesController : MonoBehaviour
+{
+	private Transform crown;
+
+	private Transform pirate;
+
+	private Transform horns;
+
+	public MMAccessoriesController()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		// These paths must match the model hierarchy. If a child is missing, Update throws.
+		crown = ((Component)this).transform.Find("pivot/yorick/Accessories/crown");
+		pirate = ((Component)this).transform.Find("pivot/yorick/Accessories/pirate_gear");
+		horns = ((Component)this).transform.Find("pivot/yorick/Accessories/horns");
+	}
+
+	/// <summary>
+	/// Accessory 1 shows horns, 2 a crown and 3 pirate gear. Any other value hides all three.
+	/// </summary>
+	public virtual void Update()
+	{
+		((Component)horns).gameObject.active = MMPreferences.accessories == 1;
+		((Component)crown).gameObject.active = MMPreferences.accessories == 2;
+		((Component)pirate).gameObject.active = MMPreferences.accessories == 3;
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class MMBackdropController : MonoBehaviour
+{
+	private int lastValue;
+
+	public MMBackdropController()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// lastValue starts at 0, so children are only toggled once the setting differs from 0.
+		if (lastValue == MMPreferences.spectralFire) return;
+		lastValue = MMPreferences.spectralFire;
+		// Fire shows for 1 and Spectral for 2. Any other value hides both.
+		Transform fire = ((Component)this).transform.Find("Fire");
+		Transform spectral = ((Component)this).transform.Find("Spectral");
+		((Component)fire).gameObject.active = lastValue == 1;
+		((Component)spectral).gameObject.active = lastValue == 2;
+	}
+}

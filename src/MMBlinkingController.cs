@@ -1,0 +1,74 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+public class MMBlinkingController : MonoBehaviour
+{
+	public Transform leftEye;
+
+	public Transform rightEye;
+
+	private float timeToNextBlink;
+
+	private int baseY;
+
+	private int offsetY;
+
+	private float blinkLength;
+
+	private int angleMin;
+
+	private float angleMax;
+
+	public MMBlinkingController()
+	{
+		timeToNextBlink = 4f;
+		offsetY = -5;
+		blinkLength = 0.5f;
+		angleMax = -2.25f;
+	}
+
+	/// <summary>
+	/// The base height is truncated to an int, so a fractional starting y is lost on the first
+	/// blink.
+	/// </summary>
+	public virtual void Awake() => baseY = (int)leftEye.localPosition.y;
+
+	public virtual void Update()
+	{
+		timeToNextBlink -= Time.deltaTime;
+		// Nothing moves until the countdown runs out. The overshoot past zero then measures
+		// progress through the 0.5 s blink.
+		if (!(timeToNextBlink <= 0)) return;
+		float eyeProgress = -timeToNextBlink / blinkLength;
+		if (!(eyeProgress <= 1f))
+		{
+			// The next blink comes after a random 3 to 6 s. Progress 1 puts the eyes back at
+			// baseY.
+			timeToNextBlink = Random.value * 3 + 3f;
+			drawBlinkProgress(1f);
+		}
+		else drawBlinkProgress(eyeProgress);
+	}
+
+	public virtual void drawBlinkProgress(float amt)
+	{
+		// sin(πt) is 0 at the ends and 1 halfway through, so the eyes drop 5 units at the midpoint
+		// of the blink.
+		float sineWave = Mathf.Sin(amt * 3.1415927f);
+		float ypos = baseY + offsetY * sineWave;
+		Vector3 tmp;
+		float y;
+		Vector3 tmp2;
+		tmp = leftEye.localPosition;
+		y = ypos;
+		tmp.y = y;
+		leftEye.localPosition = tmp;
+		ypos = baseY + offsetY * sineWave;
+		tmp2 = rightEye.localPosition;
+		tmp2.y = ypos;
+		rightEye.localPosition = tmp2;
+	}
+}
