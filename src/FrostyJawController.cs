@@ -11,7 +11,7 @@ public class FrostyJawController : MonoBehaviour
 	
 	public float rotationForMouthClosed = 9.0f;
 	
-	public FrostyMeshMorpher meshMorpher;
+	public FrostySuperMeshMorpher meshMorpher;
 	
 	public void Update()
 	{

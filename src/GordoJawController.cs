@@ -4,7 +4,7 @@ using UnityEngine;
 public class GordoJawController : MonoBehaviour {
 	float amountOpen = 0f;
 	float speed = 10f;
-    public GordoMeshMorpher meshMorpher;
+    public GordoSuperMeshMorpher meshMorpher;
    	public void  Update (){
 		if(Input.GetKey(KeyCode.LeftShift) || Input.GetMouseButton(0)) {
 			// At speed 10 the jaw goes from shut to fully open in 0.1 seconds.

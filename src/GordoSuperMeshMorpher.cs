@@ -49,6 +49,14 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		UpdateMorph();
 	}
 
+	/// <summary>
+	/// Mesh 1 gets the weight amount (0 shut to 1 open) and mesh 0 the rest.
+	/// </summary>
+	public virtual void SetMorph(float amount)
+	{
+		RampTowardTarget(1, amount - ramps[1]);
+	}
+
 	public virtual void UpdateMorph()
 	{
 		// Each vertex is the weighted sum of the same vertex in every source mesh. For example,
