@@ -79,7 +79,7 @@ namespace UnityEngine
 				var m22 = 1 - 2 * (x * x + y * y);
 				var m10 = 2 * (x * y + z * w);
 				var m11 = 1 - 2 * (x * x + z * z);
-				var ex = (float)Math.Asin(Math.Clamp(-m12, -1, 1));
+				var ex = (float)Math.Atan2(-m12, Math.Sqrt(m10 * m10 + m11 * m11));
 				float ey, ez;
 				if (Math.Abs(m12) < 0.99999f)
 				{
@@ -98,7 +98,7 @@ namespace UnityEngine
 		static float Degrees(float radians)
 		{
 			var d = (float)Math.Round(radians * Mathf.Rad2Deg, 4) % 360;
-			return d < 0 ? d + 360 : d;
+			return (d < 0 ? d + 360 : d) + 0f;
 		}
 
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
