@@ -60,14 +60,18 @@ public class FrostyWelcomeSplash : MonoBehaviour {
 	}	
 	
 	/// <summary>
-	/// Only stores centred offsets and draws nothing. For width 500: leaf 186, frame 223, skull
-	/// 230.
+	/// Draws the gold leaf, icon frame and skull at centred offsets. For width 500: leaf 186, frame
+	/// 223, skull 230.
 	/// </summary>
 	public void FancyTop(float topX){
 		
 		leafOffset = topX/2 - 64;
 		frameOffset = topX/2 - 27;
 		skullOffset = topX/2 - 20;
+		
+		GUI.Label(new Rect (leafOffset,18,0,0), "", "GoldLeaf");
+		GUI.Label(new Rect (frameOffset,3,0,0), "", "IconFrame");
+		GUI.Label(new Rect (skullOffset,12,0,0), "", "Skull");
 	
 	}
 		
