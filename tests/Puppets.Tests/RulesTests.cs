@@ -67,4 +67,44 @@ public class RulesTests : PuppetTest
 		Assert.Equal(new[] { 0.75f, 0.25f }, Ramps(frosty));
 		Assert.Equal(new[] { 0.75f, 0.25f }, Ramps(gordo));
 	}
+
+	[Theory]
+	[InlineData(typeof(FrostySuperMeshMorpher), "missing", "MeshMorpher mesh  1 has not been setup correctly")]
+	[InlineData(typeof(FrostySuperMeshMorpher), "single", "The mesh morpher needs at least 2 source meshes")]
+	[InlineData(typeof(FrostySuperMeshMorpher), "unequal", "Mesh 1 doesn't have the same number of vertices as the first mesh")]
+	[InlineData(typeof(GordoSuperMeshMorpher), "missing", "MeshMorpher mesh  1 has not been setup correctly")]
+	[InlineData(typeof(GordoSuperMeshMorpher), "single", "The mesh morpher needs at least 2 source meshes")]
+	[InlineData(typeof(GordoSuperMeshMorpher), "unequal", "Mesh 1 doesn't have the same number of vertices as the first mesh")]
+	public void AwakeRefusesMeshesThatCannotMorphAndLeavesTheMorpherUnset(System.Type type, string meshes, string message)
+	{
+		var given = meshes == "missing" ? new[] { Triangle(0), null } : meshes == "single" ? new[] { Triangle(0) }
+			: new[] { Triangle(0), new Mesh { vertices = new Vector3[4] } };
+		var morpher = type == typeof(FrostySuperMeshMorpher) ? (object)Morpher<FrostySuperMeshMorpher>(given) : Morpher<GordoSuperMeshMorpher>(given);
+
+		Assert.Equal(message + "\n", output.ToString());
+		Assert.Null(Ramps(morpher));
+	}
+
+	[Fact]
+	public void TwoLiveTouchesTurnYoricksHeadTowardThemAndOneTouchKeepsTheLastTarget()
+	{
+		Program.Start("Yorick");
+		var arrows = Find("Puppet").GetComponent<YorickArrowsToLook>();
+		var pivot = Find("Puppet/pivot").transform;
+		Player.touches = new[]
+		{
+			new Touch { phase = TouchPhase.Moved, position = new Vector2(900, 384) },
+			new Touch { phase = TouchPhase.Stationary, position = new Vector2(1000, 384) },
+			new Touch { phase = TouchPhase.Ended, position = new Vector2(0, 384) },
+		};
+		for (var i = 0; i < 40; i++) arrows.TouchScreenUpdate();
+		var turned = pivot.eulerAngles;
+
+		Player.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(0, 0) } };
+		for (var i = 0; i < 40; i++) arrows.TouchScreenUpdate();
+
+		Assert.InRange(turned.y, 270, 359);
+		Assert.Equal(0, turned.x, 0.01f);
+		Assert.Equal(turned.y, pivot.eulerAngles.y, 0.01f);
+	}
 }
