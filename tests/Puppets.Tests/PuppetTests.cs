@@ -178,13 +178,13 @@ public class PuppetTests : PuppetTest
 	}
 
 	[Theory]
-	[InlineData(typeof(FrostyPreferences))]
-	[InlineData(typeof(GordoPreferences))]
-	[InlineData(typeof(MMPreferences))]
-	[InlineData(typeof(YorickPreferences))]
-	public void TheBackdropShowsFireSpectralFireOrNothing(Type preferences)
+	[InlineData("Frosty", typeof(FrostyPreferences))]
+	[InlineData("Gordo", typeof(GordoPreferences))]
+	[InlineData("MirrorMirror", typeof(MMPreferences))]
+	[InlineData("Yorick", typeof(YorickPreferences))]
+	public void TheBackdropShowsFireSpectralFireOrNothing(string program, Type preferences)
 	{
-		Demo(preferences == typeof(FrostyPreferences) ? "Frosty" : preferences == typeof(GordoPreferences) ? "Gordo" : preferences == typeof(MMPreferences) ? "MirrorMirror" : "Yorick");
+		Demo(program);
 		var spectralFire = preferences.GetField("spectralFire");
 		Assert.True(Find("Backdrop/Fire").active);
 		Assert.False(Find("Backdrop/Spectral").active);
