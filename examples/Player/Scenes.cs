@@ -114,14 +114,19 @@ public static class Scenes
 		return renderer;
 	}
 
+	static T HeadMesh<T>(GameObject pivot, params Mesh[] meshes) where T : Component, new()
+	{
+		var head = Make("Head Mesh", pivot);
+		head.AddComponent<MeshFilter>();
+		return Add<T>(head, ("m_Meshes", meshes));
+	}
+
 	static void Frosty()
 	{
 		var pivot = Puppet<FrostyPreferences, FrostyWelcomeSplash, FrostyCameraController, FrostyFillLightController,
 			FrostyHighlightController, FrostyEyeLight, Frosty, FrostyFloatingController, FrostyArrowsToLook, FrostyPupilController>();
 		Eyes<FrostyBlinkingController>(pivot);
-		var head = Make("Head Mesh", pivot);
-		head.AddComponent<MeshFilter>();
-		var morpher = Add<FrostySuperMeshMorpher>(head, ("m_Meshes", new[] { Triangle("Shut", 10), Triangle("Open", 12) }));
+		var morpher = HeadMesh<FrostySuperMeshMorpher>(pivot, Triangle("Shut", 10), Triangle("Open", 12));
 		Add<FrostyJawController>(Make("Jaw", pivot, 0, -20, 0), ("meshMorpher", morpher));
 		Add<FrostyWatermark>(Make("Watermark"), Style());
 	}
@@ -131,10 +136,8 @@ public static class Scenes
 		var pivot = Puppet<GordoPreferences, GordoWelcomeSplash, GordoCameraController, GordoFillLightController,
 			GordoHighlightController, GordoEyeLight, Gordo, GordoFloatingController, GordoArrowsToLook, GordoPupilController>();
 		Eyes<GordoBlinkingController>(pivot);
-		var head = Make("Head Mesh", pivot);
-		head.AddComponent<MeshFilter>();
-		var morpher = Add<GordoSuperMeshMorpher>(head, ("m_Meshes", new[] { Triangle("Closed", 10), Triangle("Open", 14) }));
-		Add<GordoJawController>(head, ("meshMorpher", morpher));
+		var morpher = HeadMesh<GordoSuperMeshMorpher>(pivot, Triangle("Closed", 10), Triangle("Open", 14));
+		Add<GordoJawController>(morpher.gameObject, ("meshMorpher", morpher));
 		var puppet = pivot.transform.parent.gameObject;
 		Add<GordoFoliageController>(puppet, ("foliage", Make("Foliage", pivot, 0, 30, 0)));
 		Add<GordoMirrorStyleController>(puppet, ("target", Skinned("Face", pivot).gameObject));

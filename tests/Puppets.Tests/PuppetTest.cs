@@ -59,9 +59,7 @@ public abstract class PuppetTest : IDisposable
 
 	protected static string Screen => string.Join("\n", Player.screen);
 
-	protected static GameObject Find(string path) => Player.objects.FirstOrDefault(o => PathOf(o.transform) == path);
-
-	static string PathOf(Transform t) => t.parent == null ? t.gameObject.name : PathOf(t.parent) + "/" + t.gameObject.name;
+	protected static GameObject Find(string path) => Player.objects.FirstOrDefault(o => Program.Path(o.transform) == path);
 
 	// The object's line as the scene command prints it.
 	protected string Line(string path)
