@@ -9,7 +9,9 @@ public class FrostyBlinkingController : MonoBehaviour
 	
 	private float timeToNextBlink = 4.0f;
 	
-	private int baseY;
+	private float baseY;
+	
+	private float rightBaseY;
 	
 	private int offsetY = -5;
 	
@@ -21,9 +23,9 @@ public class FrostyBlinkingController : MonoBehaviour
 	
 	public void Awake()
 	{
-		// Truncated to whole units, so a fractional rest height shifts slightly after the first
-		// blink.
-		baseY = (int)leftEye.localPosition.y;
+		// Each eye blinks from, and back to, its own rest height.
+		baseY = leftEye.localPosition.y;
+		rightBaseY = rightEye.localPosition.y;
 	}
 	
 	public void Update()
@@ -61,7 +63,7 @@ public class FrostyBlinkingController : MonoBehaviour
 		
 		leftEye.localPosition = l;
 		
-		var rEYY = baseY + offsetY * blinkAmt;
+		var rEYY = rightBaseY + offsetY * blinkAmt;
 		
 		var r = rightEye.localPosition;
 		

@@ -37,10 +37,10 @@ public class FrostyWelcomeSplash : MonoBehaviour {
 	bool ToggleBTN = false;
 	
 	/// <summary>
-	/// Centres the window once, using the screen size at construction. Later drags move it through
+	/// Centres the window once, using the screen size at Awake. Later drags move it through
 	/// windowRect3.
 	/// </summary>
-	public FrostyWelcomeSplash() {
+	public void Awake() {
 		windowRect3 = new Rect (Screen.width/2 - preferencesPaneWidth/2, Screen.height/2 - preferencesPaneHeight/2 , preferencesPaneWidth, preferencesPaneHeight);
 	}
 	

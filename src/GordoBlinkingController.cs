@@ -7,14 +7,16 @@ public class GordoBlinkingController : MonoBehaviour {
 	
 	float timeToNextBlink = 4f;
 	
-	int baseY;
+	float baseY;
+	float rightBaseY;
 	int offsetY = -5;
 	float blinkLength = 0.5f;
 	int angleMin;
 	float angleMax = -2.25f;
 	
 	public void Awake() {  
-		baseY = (int)leftEye.localPosition.y;
+		baseY = leftEye.localPosition.y;
+		rightBaseY = rightEye.localPosition.y;
 	}
 	
 	public void Update() {
@@ -41,7 +43,7 @@ public class GordoBlinkingController : MonoBehaviour {
 		leftPosition.y = y;
 		leftEye.localPosition = leftPosition;
 		
-		var y2 = baseY + offsetY * shaped;
+		var y2 = rightBaseY + offsetY * shaped;
 		var rightPosition = rightEye.localPosition;
 		rightPosition.y = y2;
 		rightEye.localPosition = rightPosition;

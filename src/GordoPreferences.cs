@@ -74,7 +74,7 @@ public class GordoPreferences : MonoBehaviour
 		CONTEXT_FOLIAGE = 13;
 		preferenceContext = CONTEXT_HIDDEN;
 		mainWindowWidth = 610;
-		mainWindowHeight = 380;
+		mainWindowHeight = 420;
 		mainWindowID = 10;
 		subWindowID = 11;
 	}
@@ -131,8 +131,8 @@ public class GordoPreferences : MonoBehaviour
 
 	public virtual void Awake() {
 		// The main window is centred once from the screen size at Awake and is not recomputed if
-		// the resolution changes. Example: on a 1024x768 screen it sits at (207, 194), size
-		// 610x380.
+		// the resolution changes. Example: on a 1024x768 screen it sits at (207, 174), size
+		// 610x420.
 		mainWindowRect = new Rect((Screen.width - mainWindowWidth) / 2 , (Screen.height - mainWindowHeight) / 2 , mainWindowWidth , mainWindowHeight);
 		loadPrefs();
 	}
@@ -664,7 +664,7 @@ public class GordoPreferences : MonoBehaviour
 		// A toolbar given -1 shows no button as selected and returns the index only on the frame a
 		// button is clicked. Because -1 is passed every frame, each button acts as a one-shot
 		// action rather than a persistent tab.
-		selection = GUILayout.Toolbar(-1, new String[]{"Floating","Foliage","Camera"}, new GUILayoutOption[]{});
+		selection = GUILayout.Toolbar(-1, new String[]{"Floating","Foliage","Camera","Accessories","Background"}, new GUILayoutOption[]{});
 		if (selection == 0) {
 			preferenceContext = CONTEXT_FLOAT;
 		}
@@ -673,6 +673,12 @@ public class GordoPreferences : MonoBehaviour
 		}
 		if (selection == 2) {
 			preferenceContext = CONTEXT_CAMERA;
+		}
+		if (selection == 3) {
+			preferenceContext = CONTEXT_ACCESSORIES;
+		}
+		if (selection == 4) {
+			preferenceContext = CONTEXT_BACKDROP;
 		}
 		selection = GUILayout.Toolbar(-1, new String[]{"Highlight Color","Highlight Position"}, new GUILayoutOption[]{});
 		if (selection == 0) {
@@ -687,6 +693,16 @@ public class GordoPreferences : MonoBehaviour
 		}
 		if (selection == 1) {
 			preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
+		}
+		selection = GUILayout.Toolbar(-1, new String[]{"Eye Color","Pupil Style","Mask Style"}, new GUILayoutOption[]{});
+		if (selection == 0) {
+			preferenceContext = CONTEXT_EYE_COLOR;
+		}
+		if (selection == 1) {
+			preferenceContext = CONTEXT_PUPIL_STYLE;
+		}
+		if (selection == 2) {
+			preferenceContext = CONTEXT_MASK_STYLE;
 		}
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[]{});
 		GUILayout.BeginHorizontal(new GUILayoutOption[]{});

@@ -54,12 +54,12 @@ public class GordoWelcomeSplash : MonoBehaviour
 
 	private bool ToggleBTN;
 
-	public GordoWelcomeSplash()
+	public virtual void Awake()
 	{
 		welcomeShown = true;
 		preferencesPaneWidth = 500;
 		preferencesPaneHeight = 460;
-		// Centres the help window using the screen size at the time the object is built.
+		// Centres the help window using the screen size at Awake.
 		windowRect3 = new Rect((float) ((Screen.width - preferencesPaneWidth) / 2), (float) ((Screen.height - preferencesPaneHeight) / 2), (float) preferencesPaneWidth, (float) preferencesPaneHeight);
 		HroizSliderValue = 0.5f;
 		VertSliderValue = 0.5f;

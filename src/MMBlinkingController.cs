@@ -12,7 +12,9 @@ public class MMBlinkingController : MonoBehaviour
 
 	private float timeToNextBlink;
 
-	private int baseY;
+	private float baseY;
+
+	private float rightBaseY;
 
 	private int offsetY;
 
@@ -31,10 +33,13 @@ public class MMBlinkingController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The base height is truncated to an int, so a fractional starting y is lost on the first
-	/// blink.
+	/// Each eye blinks from, and back to, its own rest height.
 	/// </summary>
-	public virtual void Awake() => baseY = (int)leftEye.localPosition.y;
+	public virtual void Awake()
+	{
+		baseY = leftEye.localPosition.y;
+		rightBaseY = rightEye.localPosition.y;
+	}
 
 	public virtual void Update()
 	{
@@ -46,7 +51,7 @@ public class MMBlinkingController : MonoBehaviour
 		if (!(eyeProgress <= 1f))
 		{
 			// The next blink comes after a random 3 to 6 s. Progress 1 puts the eyes back at
-			// baseY.
+			// their rest heights.
 			timeToNextBlink = Random.value * 3 + 3f;
 			drawBlinkProgress(1f);
 		}
@@ -66,7 +71,7 @@ public class MMBlinkingController : MonoBehaviour
 		y = ypos;
 		tmp.y = y;
 		leftEye.localPosition = tmp;
-		ypos = baseY + offsetY * sineWave;
+		ypos = rightBaseY + offsetY * sineWave;
 		tmp2 = rightEye.localPosition;
 		tmp2.y = ypos;
 		rightEye.localPosition = tmp2;

@@ -64,7 +64,7 @@ public class MMPreferences : MonoBehaviour
 
 	private int mainWindowWidth = 610;
 
-	private int mainWindowHeight = 380;
+	private int mainWindowHeight = 420;
 
 	private Rect mainWindowRect;
 
@@ -130,7 +130,7 @@ public class MMPreferences : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Centres the main window once, using integer division. For example, 1920x1080 gives
-		// (1920-610)/2 = 655 and (1080-380)/2 = 350. The window does not move if the screen is
+		// (1920-610)/2 = 655 and (1080-420)/2 = 330. The window does not move if the screen is
 		// resized later.
 		mainWindowRect = new Rect((Screen.width - mainWindowWidth) / 2, (Screen.height - mainWindowHeight) / 2, mainWindowWidth, mainWindowHeight);
 		loadPrefs();
@@ -751,7 +751,7 @@ public class MMPreferences : MonoBehaviour
 		object obj = null;
 		// Passing -1 keeps the toolbar showing no selection. It returns a button index only on the
 		// frame that button is clicked, so each click switches the context exactly once.
-		int selected = GUILayout.Toolbar(-1, new string[4] { "Floating", "Background", "Mask Style", "Camera" });
+		int selected = GUILayout.Toolbar(-1, new string[5] { "Floating", "Background", "Mask Style", "Camera", "Accessories" });
 		obj = selected;
 		if (object.Equals(obj, 0))
 		{
@@ -768,6 +768,10 @@ public class MMPreferences : MonoBehaviour
 		if (object.Equals(obj, 3))
 		{
 			preferenceContext = CONTEXT_CAMERA;
+		}
+		if (object.Equals(obj, 4))
+		{
+			preferenceContext = CONTEXT_ACCESSORIES;
 		}
 		// The highlight and fill toolbars are checked after the first toolbar on the same pass.
 		// Only one button can be clicked per event, so they never compete.
@@ -790,6 +794,16 @@ public class MMPreferences : MonoBehaviour
 		if (object.Equals(obj, 1))
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
+		}
+		int eyeChoice = GUILayout.Toolbar(-1, new string[2] { "Eye Color", "Pupil Style" });
+		obj = eyeChoice;
+		if (object.Equals(obj, 0))
+		{
+			preferenceContext = CONTEXT_EYE_COLOR;
+		}
+		if (object.Equals(obj, 1))
+		{
+			preferenceContext = CONTEXT_PUPIL_STYLE;
 		}
 		GUILayout.Label(string.Empty, "Divider");
 		GUILayout.BeginHorizontal();

@@ -22,14 +22,19 @@ public class MMWelcomeSplash : MonoBehaviour
 	int preferencesPaneWidth = 500;
 	int preferencesPaneHeight = 420;
 	/// <summary>
-	/// Centred for a 500 by 420 window at the screen size when the component is created. GUI.Window
-	/// then writes any dragged position back here.
+	/// Centred for a 500 by 420 window at the screen size at Awake. GUI.Window then writes any
+	/// dragged position back here.
 	/// </summary>
-	Rect windowRect3 = new Rect((Screen.width - 500) / 2, (Screen.height - 420) / 2, 500, 420);
+	Rect windowRect3;
 	Vector2 scrollPosition;
 	float HroizSliderValue = 0.5f;
 	float VertSliderValue = 0.5f;
 	bool ToggleBTN;
+
+	public virtual void Awake()
+	{
+		windowRect3 = new Rect((Screen.width - 500) / 2, (Screen.height - 420) / 2, 500, 420);
+	}
 
 	public virtual void AddSpikes(float winX)
 	{

@@ -32,7 +32,7 @@ public class YorickWelcomeSplash : MonoBehaviour
 	
 	private bool ToggleBTN;
 	
-	public YorickWelcomeSplash()
+	public virtual void Awake()
 	{
 		// Centres the 500 by 420 window: on an 800 by 600 screen its corner is at (150, 90).
 		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);

@@ -60,7 +60,7 @@ public class FrostyPreferences : MonoBehaviour
 		// Starts hidden, so nothing is drawn until the first Escape.
 		preferenceContext = CONTEXT_HIDDEN;
 		mainWindowWidth = 610f;
-		mainWindowHeight = 380f;
+		mainWindowHeight = 420f;
 		// The main window and the sub-panels need different IDs, since IMGUI tracks window state
 		// by ID.
 		mainWindowID = 10;
@@ -126,7 +126,7 @@ public class FrostyPreferences : MonoBehaviour
 	{
 		FrostyPreferences frostyPreferences = this;
 		// This rect is computed once, so the main window stays centred on the screen size at
-		// startup. For 1280x720 it is (335, 170, 610, 380).
+		// startup. For 1280x720 it is (335, 150, 610, 420).
 		mainWindowRect = new Rect((((float)Screen.width) - mainWindowWidth) / 2f, (((float)Screen.height) - mainWindowHeight) / 2f, mainWindowWidth, mainWindowHeight);
 		frostyPreferences.loadPrefs();
 	}
@@ -774,10 +774,12 @@ public class FrostyPreferences : MonoBehaviour
 		// where a button is clicked. That lets each toolbar act as a row of one-shot buttons. The
 		// result is boxed into an object, so the Boo runtime equality is needed to compare it with
 		// the int indexes.
-		obj = GUILayout.Toolbar(-1, new string[2]
+		obj = GUILayout.Toolbar(-1, new string[4]
 		{
 			"Floating",
-			"Camera"
+			"Camera",
+			"Accessories",
+			"Background"
 		}, new GUILayoutOption[0]);
 		if (RuntimeServices.EqualityOperator(obj, 0))
 		{
@@ -786,6 +788,14 @@ public class FrostyPreferences : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(obj, 1))
 		{
 			preferenceContext = CONTEXT_CAMERA;
+		}
+		if (RuntimeServices.EqualityOperator(obj, 2))
+		{
+			preferenceContext = CONTEXT_ACCESSORIES;
+		}
+		if (RuntimeServices.EqualityOperator(obj, 3))
+		{
+			preferenceContext = CONTEXT_BACKDROP;
 		}
 		obj = GUILayout.Toolbar(-1, new string[2]
 		{
@@ -812,6 +822,24 @@ public class FrostyPreferences : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(obj, 1))
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
+		}
+		obj = GUILayout.Toolbar(-1, new string[3]
+		{
+			"Eye Color",
+			"Pupil Style",
+			"Mask Style"
+		}, new GUILayoutOption[0]);
+		if (RuntimeServices.EqualityOperator(obj, 0))
+		{
+			preferenceContext = CONTEXT_EYE_COLOR;
+		}
+		if (RuntimeServices.EqualityOperator(obj, 1))
+		{
+			preferenceContext = CONTEXT_PUPIL_STYLE;
+		}
+		if (RuntimeServices.EqualityOperator(obj, 2))
+		{
+			preferenceContext = CONTEXT_MASK_STYLE;
 		}
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[0]);
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);

@@ -17,8 +17,18 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width => 1024;
-		public static int height => 768;
+		public static int width => Size("width", 1024);
+		public static int height => Size("height", 768);
+
+		// As in the engine, a component's constructor or field initializer may not ask for the screen size.
+		static int Size(string name, int value) => Player.constructing ? throw new UnityException("get_" + name + " is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : value;
+	}
+
+	public class UnityException : Exception
+	{
+		public UnityException(string message) : base(message)
+		{
+		}
 	}
 
 	public enum KeyCode

@@ -46,7 +46,16 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this };
+			Player.constructing = true;
+			T component;
+			try
+			{
+				component = new T { gameObject = this };
+			}
+			finally
+			{
+				Player.constructing = false;
+			}
 			components.Add(component);
 			return component;
 		}

@@ -24,6 +24,7 @@ namespace UnityEngine
 		public static bool quit;
 
 		internal static string level;
+		internal static bool constructing;
 		internal static readonly List<(MonoBehaviour target, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 		internal static readonly List<Object> destroys = new List<Object>();
 

@@ -178,6 +178,27 @@ public class PuppetTests : PuppetTest
 	}
 
 	[Theory]
+	[InlineData("Frosty", typeof(FrostyPreferences), "Accessories", "Iron crown", "accessories", 2)]
+	[InlineData("Frosty", typeof(FrostyPreferences), "Background", "None", "spectralFire", 0)]
+	[InlineData("Frosty", typeof(FrostyPreferences), "Eye Color", "Red", "eyeColor", 1)]
+	[InlineData("Frosty", typeof(FrostyPreferences), "Pupil Style", "White", "pupilStyle", 2)]
+	[InlineData("Frosty", typeof(FrostyPreferences), "Mask Style", "Gold", "maskStyle", 6)]
+	[InlineData("Gordo", typeof(GordoPreferences), "Accessories", "Iron crown", "accessories", 2)]
+	[InlineData("Gordo", typeof(GordoPreferences), "Background", "None", "spectralFire", 0)]
+	[InlineData("Gordo", typeof(GordoPreferences), "Eye Color", "Red", "eyeColor", 1)]
+	[InlineData("Gordo", typeof(GordoPreferences), "Pupil Style", "White", "pupilStyle", 2)]
+	[InlineData("Gordo", typeof(GordoPreferences), "Mask Style", "Gold", "maskStyle", 6)]
+	[InlineData("MirrorMirror", typeof(MMPreferences), "Accessories", "Iron crown", "accessories", 2)]
+	[InlineData("MirrorMirror", typeof(MMPreferences), "Eye Color", "Red", "eyeColor", 1)]
+	[InlineData("MirrorMirror", typeof(MMPreferences), "Pupil Style", "White", "pupilStyle", 2)]
+	public void EveryPreferenceWindowHasItsButtonInTheMainMenu(string program, Type preferences, string button, string choice, string setting, int value)
+	{
+		Demo(program);
+		Run("press Escape", "click " + button, "click " + choice, "click OK");
+		Assert.Equal(value, preferences.GetField(setting).GetValue(null));
+	}
+
+	[Theory]
 	[InlineData("Frosty", typeof(FrostyPreferences))]
 	[InlineData("Gordo", typeof(GordoPreferences))]
 	[InlineData("MirrorMirror", typeof(MMPreferences))]
