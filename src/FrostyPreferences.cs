@@ -127,7 +127,7 @@ public class FrostyPreferences : MonoBehaviour
 		FrostyPreferences frostyPreferences = this;
 		// This rect is computed once, so the main window stays centred on the screen size at
 		// startup. For 1280x720 it is (335, 150, 610, 420).
-		mainWindowRect = new Rect((((float)Screen.width) - mainWindowWidth) / 2f, (((float)Screen.height) - mainWindowHeight) / 2f, mainWindowWidth, mainWindowHeight);
+		mainWindowRect = new Rect((Screen.width - mainWindowWidth) / 2f, (Screen.height - mainWindowHeight) / 2f, mainWindowWidth, mainWindowHeight);
 		frostyPreferences.loadPrefs();
 	}
 
@@ -255,8 +255,8 @@ public class FrostyPreferences : MonoBehaviour
 	{
 		// Sub-panels are centred horizontally and sit 10 px above the bottom edge, recomputed
 		// every frame. On 1280x720 a 500x260 panel lands at (390, 450).
-		float num = (((float)Screen.width) - width) / 2f;
-		return new Rect(num, ((float)Screen.height) - height - 10f, width, height);
+		float num = (Screen.width - width) / 2f;
+		return new Rect(num, Screen.height - height - 10f, width, height);
 	}
 
 	public virtual void DoMaskStyleWindow()

@@ -31,7 +31,7 @@ public class GordoPreferences : MonoBehaviour
 	[NonSerialized]
 	public static int accessories;
 	[NonSerialized]
-	public static float cameraZoom = ((float)0.5);
+	public static float cameraZoom = 0.5f;
 	[NonSerialized]
 	public static float cameraRotation;
 	[NonSerialized]
@@ -170,47 +170,47 @@ public class GordoPreferences : MonoBehaviour
 		if (context == CONTEXT_MAIN) {
 			// The main window uses its own ID, and every sub-window shares subWindowID. Only one
 			// of them is drawn per pass, so the shared ID never clashes.
-			GUI.Window(mainWindowID, mainWindowRect, new GUI.WindowFunction(this.DoMainWindow), string.Empty);
+			GUI.Window(mainWindowID, mainWindowRect, DoMainWindow, string.Empty);
 		}
 		else if (context == CONTEXT_FOLIAGE) {
 			// The sub-window callbacks ignore the window ID, so the Do*Window methods take no
 			// parameter. Only DoMainWindow needs the ID-taking signature.
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)200)), new GUI.WindowFunction(windowID => this.DoFoliageWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 200), windowID => DoFoliageWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_FLOAT) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)200)), new GUI.WindowFunction(windowID => this.DoFloatWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 200), windowID => DoFloatWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_BACKDROP) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)200)), new GUI.WindowFunction(windowID => this.DoBackdropWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 200), windowID => DoBackdropWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_HIGHLIGHT_COLOR) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)260)), new GUI.WindowFunction(windowID => this.DoHighlightColorWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 260), windowID => DoHighlightColorWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_HIGHLIGHT_POSITION) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)260)), new GUI.WindowFunction(windowID => this.DoHighlightPositionWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 260), windowID => DoHighlightPositionWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_FILL_LIGHT_COLOR) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)260)), new GUI.WindowFunction(windowID => this.DoFillLightColorWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 260), windowID => DoFillLightColorWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_FILL_LIGHT_POSITION) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)260)), new GUI.WindowFunction(windowID => this.DoFillLightPositionWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 260), windowID => DoFillLightPositionWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_EYE_COLOR) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)230)), new GUI.WindowFunction(windowID => this.DoEyeColorWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 230), windowID => DoEyeColorWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_PUPIL_STYLE) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)230)), new GUI.WindowFunction(windowID => this.DoPupilStyleWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 230), windowID => DoPupilStyleWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_ACCESSORIES) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)230)), new GUI.WindowFunction(windowID => this.DoAccessoriesWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 230), windowID => DoAccessoriesWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_CAMERA) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)230)), new GUI.WindowFunction(windowID => this.DoCameraWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 230), windowID => DoCameraWindow(), string.Empty);
 		}
 		else if (context == CONTEXT_MASK_STYLE) {
-			GUI.Window(subWindowID, this.BottomRect(((float)500), ((float)230)), new GUI.WindowFunction(windowID => this.DoMaskStyleWindow()), string.Empty);
+			GUI.Window(subWindowID, BottomRect(500, 230), windowID => DoMaskStyleWindow(), string.Empty);
 		}
-		GUI.BeginGroup(new Rect(((float)0), ((float)0), ((float)100), ((float)100)));
+		GUI.BeginGroup(new Rect(0, 0, 100, 100));
 		GUI.EndGroup();
 	}
 
@@ -296,14 +296,14 @@ public class GordoPreferences : MonoBehaviour
 		GUILayout.Space(20);
 		// Both camera sliders store a normalised value from 0 to 1. Whatever reads cameraZoom and
 		// cameraRotation must scale it into a real distance or angle.
-		cameraZoom = GUILayout.HorizontalSlider(cameraZoom, ((float)0), ((float)1), new GUILayoutOption[]{});
+		cameraZoom = GUILayout.HorizontalSlider(cameraZoom, 0, 1, new GUILayoutOption[]{});
 		GUILayout.Space(40);
 		GUILayout.EndHorizontal();
 		GUILayout.BeginHorizontal(new GUILayoutOption[]{});
 		GUILayout.Space(20);
 		GUILayout.Label("Camera Rotation: ", "BoldText", new GUILayoutOption[]{});
 		GUILayout.Space(20);
-		cameraRotation = GUILayout.HorizontalSlider(cameraRotation, ((float)0), ((float)1), new GUILayoutOption[]{});
+		cameraRotation = GUILayout.HorizontalSlider(cameraRotation, 0, 1, new GUILayoutOption[]{});
 		GUILayout.Space(40);
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();
@@ -447,7 +447,7 @@ public class GordoPreferences : MonoBehaviour
 		GUILayout.Space(20);
 		GUILayout.Label("Intensity: ", "BoldText", new GUILayoutOption[]{});
 		GUILayout.Space(20);
-		fillLightIntensity = GUILayout.HorizontalSlider(fillLightIntensity, ((float)0), ((float)1), new GUILayoutOption[]{});
+		fillLightIntensity = GUILayout.HorizontalSlider(fillLightIntensity, 0, 1, new GUILayoutOption[]{});
 		GUILayout.Space(40);
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();
@@ -547,7 +547,7 @@ public class GordoPreferences : MonoBehaviour
 		GUILayout.Space(20);
 		GUILayout.Label("Intensity: ", "BoldText", new GUILayoutOption[]{});
 		GUILayout.Space(20);
-		highlightIntensity = GUILayout.HorizontalSlider(highlightIntensity, ((float)0), ((float)1), new GUILayoutOption[]{});
+		highlightIntensity = GUILayout.HorizontalSlider(highlightIntensity, 0, 1, new GUILayoutOption[]{});
 		GUILayout.Space(40);
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();
@@ -749,9 +749,9 @@ public class GordoPreferences : MonoBehaviour
 		float leafX = topX / 2 - 64;
 		float iconX = topX / 2 - 27;
 		float skullX = topX / 2 - 20;
-		GUI.Label(new Rect(leafX , 18 , ((float)0) , ((float)0)), string.Empty, "GoldLeaf");
-		GUI.Label(new Rect(iconX , 3 , ((float)0) , ((float)0)), string.Empty, "IconFrame");
-		GUI.Label(new Rect(skullX , 12 , ((float)0) , ((float)0)), string.Empty, "Skull");
+		GUI.Label(new Rect(leafX , 18 , 0 , 0), string.Empty, "GoldLeaf");
+		GUI.Label(new Rect(iconX , 3 , 0 , 0), string.Empty, "IconFrame");
+		GUI.Label(new Rect(skullX , 12 , 0 , 0), string.Empty, "Skull");
 	}
 
 	/// <summary>
@@ -765,9 +765,9 @@ public class GordoPreferences : MonoBehaviour
 		float redY = y + 22;
 		float ironY = y;
 		float skullY = y + 9;
-		GUI.Label(new Rect(redX , redY , ((float)0) , ((float)0)), string.Empty, "RibbonRed");
-		GUI.Label(new Rect(ironX , ironY , ((float)0) , ((float)0)), string.Empty, "IconFrame");
-		GUI.Label(new Rect(skullX , skullY , ((float)0) , ((float)0)), string.Empty, "Skull");
+		GUI.Label(new Rect(redX , redY , 0 , 0), string.Empty, "RibbonRed");
+		GUI.Label(new Rect(ironX , ironY , 0 , 0), string.Empty, "IconFrame");
+		GUI.Label(new Rect(skullX , skullY , 0 , 0), string.Empty, "Skull");
 	}
 
 	public virtual void Main() {

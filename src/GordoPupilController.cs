@@ -34,54 +34,54 @@ public class GordoPupilController : MonoBehaviour
 	{
 		// Both renderers are switched on and the pupil is set to white first, so each preference
 		// branch only has to turn off or recolour what it changes.
-		ParticleRenderer particleRenderer = (ParticleRenderer) ((Component) this).gameObject.GetComponent(typeof (ParticleRenderer));
-		(((Renderer) particleRenderer)).enabled = true;
-		((Component) this).GetComponent<Renderer>().enabled = true;
-		((Component) this).GetComponent<Renderer>().material.color = Color.white;
+		ParticleRenderer particleRenderer = (ParticleRenderer) gameObject.GetComponent(typeof (ParticleRenderer));
+		particleRenderer.enabled = true;
+		GetComponent<Renderer>().enabled = true;
+		GetComponent<Renderer>().material.color = Color.white;
 		var pupilStyle = GordoPreferences.pupilStyle;
 		// Style 0 hides the pupil, style 1 makes it black, and any other value leaves it white.
 		if (pupilStyle == 0)
 		{
-			((Component) this).GetComponent<Renderer>().enabled = false;
+			GetComponent<Renderer>().enabled = false;
 		}
 		else if (pupilStyle == 1)
 		{
-			((Component) this).GetComponent<Renderer>().material.color = Color.black;
+			GetComponent<Renderer>().material.color = Color.black;
 		}
 		var eyeColor = GordoPreferences.eyeColor;
 		// Colour 0 hides the glow. Values 1 to 7 choose a particle material, and any other value
 		// keeps the last material.
 		if (eyeColor == 0)
 		{
-			(((Renderer) particleRenderer)).enabled = false;
+			particleRenderer.enabled = false;
 		}
 		else if (eyeColor == 1)
 		{
-			(((Renderer) particleRenderer)).material = redParticleMaterial;
+			particleRenderer.material = redParticleMaterial;
 		}
 		else if (eyeColor == 2)
 		{
-			(((Renderer) particleRenderer)).material = greenParticleMaterial;
+			particleRenderer.material = greenParticleMaterial;
 		}
 		else if (eyeColor == 3)
 		{
-			(((Renderer) particleRenderer)).material = blueParticleMaterial;
+			particleRenderer.material = blueParticleMaterial;
 		}
 		else if (eyeColor == 4)
 		{
-			(((Renderer) particleRenderer)).material = magentaParticleMaterial;
+			particleRenderer.material = magentaParticleMaterial;
 		}
 		else if (eyeColor == 5)
 		{
-			(((Renderer) particleRenderer)).material = yellowParticleMaterial;
+			particleRenderer.material = yellowParticleMaterial;
 		}
 		else if (eyeColor == 6)
 		{
-			(((Renderer) particleRenderer)).material = cyanParticleMaterial;
+			particleRenderer.material = cyanParticleMaterial;
 		}
 		else if (eyeColor == 7)
 		{
-			(((Renderer) particleRenderer)).material = whiteParticleMaterial;
+			particleRenderer.material = whiteParticleMaterial;
 		}
 	}
 }

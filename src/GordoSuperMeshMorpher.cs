@@ -36,7 +36,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		if (Mathf.Approximately(amount, 0)) return;
 		ramps[which] = Mathf.Min(1f, ramps[which] + amount);
 		float sum = 0;
-		for (int i = 0; i < ((Array) ramps).Length; i++)
+		for (int i = 0; i < ramps.Length; i++)
 		{
 			if (i == which) continue;
 			// The other weights fall by the same amount and never go below zero. The chosen weight
@@ -63,10 +63,10 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		// weights 0.25 and 0.75 give a point three quarters of the way to mesh 1.
 		Vector3[] vec = new Vector3[m_Mesh.vertexCount];
 		Vector3 avg = new Vector3(0, 0, 0);
-		for (int i = 0; i < ((Array) vec).Length; i++)
+		for (int i = 0; i < vec.Length; i++)
 		{
 			avg = new Vector3(0, 0, 0);
-			for (int j = 0; j < ((Array) m_Meshes).Length; j++) avg += m_Meshes[j].vertices[i] * ramps[j];
+			for (int j = 0; j < m_Meshes.Length; j++) avg += m_Meshes[j].vertices[i] * ramps[j];
 			vec[i] = avg;
 		}
 		m_Mesh.vertices = vec;
@@ -78,7 +78,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		String nfo = String.Empty;
-		for (int i = 0; i < ((Array) ramps).Length; i++) nfo = RuntimeServices.op_Addition(nfo, RuntimeServices.op_Addition(ramps[i], "\n"));
+		for (int i = 0; i < ramps.Length; i++) nfo = RuntimeServices.op_Addition(nfo, RuntimeServices.op_Addition(ramps[i], "\n"));
 		GUI.Label(new Rect(0, 0, 100, 400), nfo);
 	}
 
@@ -88,15 +88,15 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		MeshFilter filter = (MeshFilter) ((Component) this).GetComponent(typeof (MeshFilter));
+		MeshFilter filter = (MeshFilter) GetComponent(typeof (MeshFilter));
 		int i = 0;
-		for (; i < ((Array) m_Meshes).Length; i++)
+		for (; i < m_Meshes.Length; i++)
 			if (m_Meshes[i] == null)
 			{
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MeshMorpher mesh  ", i), " has not been setup correctly"));
 				return;
 			}
-		if (((Array) m_Meshes).Length < 2)
+		if (m_Meshes.Length < 2)
 		{
 			Debug.Log("The mesh morpher needs at least 2 source meshes");
 			return;
@@ -107,15 +107,15 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		m_Mesh = filter.mesh;
 		int count = m_Mesh.vertexCount;
 		i = 0;
-		for (; i < ((Array) m_Meshes).Length; i++)
+		for (; i < m_Meshes.Length; i++)
 			if (m_Meshes[i].vertexCount != count)
 			{
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Mesh ", i), " doesn't have the same number of vertices as the first mesh"));
 				return;
 			}
-		ramps = new float[((Array) m_Meshes).Length];
+		ramps = new float[m_Meshes.Length];
 		i = 0;
-		for (; i < ((Array) m_Meshes).Length; i++) ramps[i] = 0;
+		for (; i < m_Meshes.Length; i++) ramps[i] = 0;
 		ramps[0] = 1;
 	}
 }

@@ -60,7 +60,7 @@ public class GordoWelcomeSplash : MonoBehaviour
 		preferencesPaneWidth = 500;
 		preferencesPaneHeight = 460;
 		// Centres the help window using the screen size at Awake.
-		windowRect3 = new Rect((float) ((Screen.width - preferencesPaneWidth) / 2), (float) ((Screen.height - preferencesPaneHeight) / 2), (float) preferencesPaneWidth, (float) preferencesPaneHeight);
+		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);
 		HroizSliderValue = 0.5f;
 		VertSliderValue = 0.5f;
 	}

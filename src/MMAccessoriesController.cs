@@ -18,9 +18,9 @@ public class MMAccessoriesController : MonoBehaviour
 	public virtual void Awake()
 	{
 		// These paths must match the model hierarchy. If a child is missing, Update throws.
-		crown = ((Component)this).transform.Find("pivot/yorick/Accessories/crown");
-		pirate = ((Component)this).transform.Find("pivot/yorick/Accessories/pirate_gear");
-		horns = ((Component)this).transform.Find("pivot/yorick/Accessories/horns");
+		crown = transform.Find("pivot/yorick/Accessories/crown");
+		pirate = transform.Find("pivot/yorick/Accessories/pirate_gear");
+		horns = transform.Find("pivot/yorick/Accessories/horns");
 	}
 
 	/// <summary>
@@ -28,8 +28,8 @@ public class MMAccessoriesController : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)horns).gameObject.active = MMPreferences.accessories == 1;
-		((Component)crown).gameObject.active = MMPreferences.accessories == 2;
-		((Component)pirate).gameObject.active = MMPreferences.accessories == 3;
+		horns.gameObject.active = MMPreferences.accessories == 1;
+		crown.gameObject.active = MMPreferences.accessories == 2;
+		pirate.gameObject.active = MMPreferences.accessories == 3;
 	}
 }

@@ -46,7 +46,7 @@ public class MMAltMirrorStyleController : MonoBehaviour
 				matName = "Chrome";
 				break;
 		}
-		Renderer maskRenderer = ((Component)this).gameObject.GetComponent<Renderer>();
+		Renderer maskRenderer = gameObject.GetComponent<Renderer>();
 		// Builds a Resources path such as "materials/Gold". A style outside 0 to 7 leaves matName
 		// null.
 		object materialPath = RuntimeServices.InvokeBinaryOperator("op_Addition", "materials/", matName);

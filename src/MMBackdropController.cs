@@ -17,9 +17,9 @@ public class MMBackdropController : MonoBehaviour
 		if (lastValue == MMPreferences.spectralFire) return;
 		lastValue = MMPreferences.spectralFire;
 		// Fire shows for 1 and Spectral for 2. Any other value hides both.
-		Transform fire = ((Component)this).transform.Find("Fire");
-		Transform spectral = ((Component)this).transform.Find("Spectral");
-		((Component)fire).gameObject.active = lastValue == 1;
-		((Component)spectral).gameObject.active = lastValue == 2;
+		Transform fire = transform.Find("Fire");
+		Transform spectral = transform.Find("Spectral");
+		fire.gameObject.active = lastValue == 1;
+		spectral.gameObject.active = lastValue == 2;
 	}
 }

@@ -16,7 +16,7 @@ public class MMCameraController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component) this).transform.localPosition = new Vector3(0, 0, farZoom * MMPreferences.cameraZoom + nearZoom * (1f - MMPreferences.cameraZoom));
-		((Component) this).transform.localEulerAngles = new Vector3(0, 180, 360 * MMPreferences.cameraRotation);
+		transform.localPosition = new Vector3(0, 0, farZoom * MMPreferences.cameraZoom + nearZoom * (1f - MMPreferences.cameraZoom));
+		transform.localEulerAngles = new Vector3(0, 180, 360 * MMPreferences.cameraRotation);
 	}
 }

@@ -231,8 +231,8 @@ public class MMPreferences : MonoBehaviour
 	/// </summary>
 	public virtual Rect BottomRect(float width, float height)
 	{
-		float x = ((float)Screen.width - width) / 2f;
-		return new Rect(x, (float)Screen.height - height - 10f, width, height);
+		float x = (Screen.width - width) / 2f;
+		return new Rect(x, Screen.height - height - 10f, width, height);
 	}
 
 	/// <summary>

@@ -178,7 +178,7 @@ public class MMWelcomeSplash : MonoBehaviour
 		GUI.skin = mySkin;
 		// Uses window id 0. The registration window uses 99, so the two can be open at the same
 		// time.
-		windowRect3 = GUI.Window(0, windowRect3, ((GUI.WindowFunction)this.DoMyWindow3), System.String.Empty);
+		windowRect3 = GUI.Window(0, windowRect3, DoMyWindow3, System.String.Empty);
 		GUI.BeginGroup(new Rect(0f, 0f, 100f, 100f));
 		GUI.EndGroup();
 	}

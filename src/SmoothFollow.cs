@@ -16,7 +16,7 @@ public class SmoothFollow : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		if (!((bool)target))
+		if (!target)
 			return;
 
 		// Calculate the current rotation angles

@@ -10,7 +10,7 @@ public class SmoothLookAt : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			if (smooth)
 			{
@@ -34,7 +34,7 @@ public class SmoothLookAt : MonoBehaviour
 	public virtual void Start()
 	{
 		// Make the rigid body not change rotation
-		if ((bool)GetComponent<Rigidbody>())
+		if (GetComponent<Rigidbody>())
 			GetComponent<Rigidbody>().freezeRotation = true;
 	}
 }

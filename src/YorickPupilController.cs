@@ -19,23 +19,23 @@ public class YorickPupilController : MonoBehaviour
 	
 	public Material whiteParticleMaterial;
 	
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		// Runs every frame, so preference changes show on the next frame without any notification.
-		ParticleRenderer particleRenderer = (ParticleRenderer)base.gameObject.GetComponent(typeof(ParticleRenderer));
+		ParticleRenderer particleRenderer = (ParticleRenderer)gameObject.GetComponent(typeof(ParticleRenderer));
 		particleRenderer.enabled = true;
 
 		// The pupil is re-enabled and reset to white first, so each case below only overrides it;
 		// a style outside 0 to 2 keeps a white pupil.
-		base.GetComponent<Renderer>().enabled = true;
-		base.GetComponent<Renderer>().material.color = Color.white;
+		GetComponent<Renderer>().enabled = true;
+		GetComponent<Renderer>().material.color = Color.white;
 		switch (YorickPreferences.pupilStyle)
 		{
 			case 0:
-				base.GetComponent<Renderer>().enabled = false;
+				GetComponent<Renderer>().enabled = false;
 				break;
 			case 1:
-				base.GetComponent<Renderer>().material.color = Color.black;
+				GetComponent<Renderer>().material.color = Color.black;
 				break;
 			case 2:
 				// Nothing.
@@ -73,7 +73,7 @@ public class YorickPupilController : MonoBehaviour
 		}
 	}
 	
-	public new virtual void Main()
+	public virtual void Main()
 	{
 	}
 }

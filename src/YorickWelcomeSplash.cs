@@ -156,14 +156,14 @@ public class YorickWelcomeSplash : MonoBehaviour
 		GUI.DragWindow(new Rect(0f, 0f, 10000f, 10000f));
 	}
 	
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		if (Input.GetKeyDown("space") || Input.GetKeyDown("return")) welcomeShown = false;
 		// Slash is also checked so the help screen opens whether or not Shift is held.
 		if (Input.GetKeyDown(KeyCode.Question) || Input.GetKeyDown(KeyCode.Slash)) welcomeShown = true;
 	}
 	
-	public new virtual void OnGUI()
+	public virtual void OnGUI()
 	{
 		if (!welcomeShown) return;
 		Cursor.visible = true;
@@ -174,7 +174,7 @@ public class YorickWelcomeSplash : MonoBehaviour
 		GUI.EndGroup();
 	}
 	
-	public new virtual void Main()
+	public virtual void Main()
 	{
 	}
 }
