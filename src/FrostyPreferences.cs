@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -124,16 +123,14 @@ public class FrostyPreferences : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		FrostyPreferences frostyPreferences = this;
 		// This rect is computed once, so the main window stays centred on the screen size at
 		// startup. For 1280x720 it is (335, 150, 610, 420).
 		mainWindowRect = new Rect((Screen.width - mainWindowWidth) / 2f, (Screen.height - mainWindowHeight) / 2f, mainWindowWidth, mainWindowHeight);
-		frostyPreferences.loadPrefs();
+		loadPrefs();
 	}
 
 	public virtual void Update()
 	{
-		FrostyPreferences frostyPreferences = this;
 		if (!Input.GetKeyDown(KeyCode.Escape))
 		{
 			return;
@@ -151,7 +148,7 @@ public class FrostyPreferences : MonoBehaviour
 			preferenceContext = CONTEXT_MAIN;
 			Cursor.visible = true;
 		}
-		frostyPreferences.savePrefs();
+		savePrefs();
 	}
 
 	public virtual void OnGUI()
@@ -165,82 +162,81 @@ public class FrostyPreferences : MonoBehaviour
 		}
 		// Only one context is active at a time, so one window is drawn per frame. All sub-panels
 		// can share one window ID because no two are ever shown together.
-		int num = preferenceContext;
-		if (num == CONTEXT_MAIN)
+		if (preferenceContext == CONTEXT_MAIN)
 		{
 			GUI.Window(mainWindowID, mainWindowRect, DoMainWindow, string.Empty);
 		}
-		else if (num == CONTEXT_FLOAT)
+		else if (preferenceContext == CONTEXT_FLOAT)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 200f), delegate
 			{
 				DoFloatWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_BACKDROP)
+		else if (preferenceContext == CONTEXT_BACKDROP)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 200f), delegate
 			{
 				DoBackdropWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_HIGHLIGHT_COLOR)
+		else if (preferenceContext == CONTEXT_HIGHLIGHT_COLOR)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 260f), delegate
 			{
 				DoHighlightColorWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_HIGHLIGHT_POSITION)
+		else if (preferenceContext == CONTEXT_HIGHLIGHT_POSITION)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 260f), delegate
 			{
 				DoHighlightPositionWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_FILL_LIGHT_COLOR)
+		else if (preferenceContext == CONTEXT_FILL_LIGHT_COLOR)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 260f), delegate
 			{
 				DoFillLightColorWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_FILL_LIGHT_POSITION)
+		else if (preferenceContext == CONTEXT_FILL_LIGHT_POSITION)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 260f), delegate
 			{
 				DoFillLightPositionWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_EYE_COLOR)
+		else if (preferenceContext == CONTEXT_EYE_COLOR)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 230f), delegate
 			{
 				DoEyeColorWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_PUPIL_STYLE)
+		else if (preferenceContext == CONTEXT_PUPIL_STYLE)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 230f), delegate
 			{
 				DoPupilStyleWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_ACCESSORIES)
+		else if (preferenceContext == CONTEXT_ACCESSORIES)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 230f), delegate
 			{
 				DoAccessoriesWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_CAMERA)
+		else if (preferenceContext == CONTEXT_CAMERA)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 230f), delegate
 			{
 				DoCameraWindow();
 			}, string.Empty);
 		}
-		else if (num == CONTEXT_MASK_STYLE)
+		else if (preferenceContext == CONTEXT_MASK_STYLE)
 		{
 			GUI.Window(subWindowID, BottomRect(500f, 230f), delegate
 			{
@@ -255,8 +251,8 @@ public class FrostyPreferences : MonoBehaviour
 	{
 		// Sub-panels are centred horizontally and sit 10 px above the bottom edge, recomputed
 		// every frame. On 1280x720 a 500x260 panel lands at (390, 450).
-		float num = (Screen.width - width) / 2f;
-		return new Rect(num, Screen.height - height - 10f, width, height);
+		float x = (Screen.width - width) / 2f;
+		return new Rect(x, Screen.height - height - 10f, width, height);
 	}
 
 	public virtual void DoMaskStyleWindow()
@@ -760,7 +756,6 @@ public class FrostyPreferences : MonoBehaviour
 
 	public virtual void DoMainWindow(int windowID)
 	{
-		FrostyPreferences frostyPreferences = this;
 		AddSpikes(mainWindowRect.width);
 		FancyTop(mainWindowRect.width);
 		GUILayout.Space(8f);
@@ -769,75 +764,73 @@ public class FrostyPreferences : MonoBehaviour
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[0]);
 		GUILayout.Label("Frosty may be customized in many ways.  Select the way in wish you which to customize:", "PlainText", new GUILayoutOption[0]);
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[0]);
-		object obj = default(object);
+		int selection;
 		// A toolbar given -1 has no selection, so it returns -1 on every frame except the one
-		// where a button is clicked. That lets each toolbar act as a row of one-shot buttons. The
-		// result is boxed into an object, so the Boo runtime equality is needed to compare it with
-		// the int indexes.
-		obj = GUILayout.Toolbar(-1, new string[4]
+		// where a button is clicked. That lets each toolbar act as a row of one-shot buttons.
+		selection = GUILayout.Toolbar(-1, new string[4]
 		{
 			"Floating",
 			"Camera",
 			"Accessories",
 			"Background"
 		}, new GUILayoutOption[0]);
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (selection == 0)
 		{
 			preferenceContext = CONTEXT_FLOAT;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (selection == 1)
 		{
 			preferenceContext = CONTEXT_CAMERA;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 2))
+		if (selection == 2)
 		{
 			preferenceContext = CONTEXT_ACCESSORIES;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 3))
+		if (selection == 3)
 		{
 			preferenceContext = CONTEXT_BACKDROP;
 		}
-		obj = GUILayout.Toolbar(-1, new string[2]
+		selection = GUILayout.Toolbar(-1, new string[2]
 		{
 			"Highlight Color",
 			"Highlight Position"
 		}, new GUILayoutOption[0]);
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (selection == 0)
 		{
 			preferenceContext = CONTEXT_HIGHLIGHT_COLOR;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (selection == 1)
 		{
 			preferenceContext = CONTEXT_HIGHLIGHT_POSITION;
 		}
-		obj = GUILayout.Toolbar(-1, new string[2]
+		selection = GUILayout.Toolbar(-1, new string[2]
 		{
 			"Fill Light Color",
 			"Fill Light Position"
 		}, new GUILayoutOption[0]);
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (selection == 0)
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_COLOR;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (selection == 1)
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
 		}
-		obj = GUILayout.Toolbar(-1, new string[3]
+		selection = GUILayout.Toolbar(-1, new string[3]
 		{
 			"Eye Color",
 			"Pupil Style",
 			"Mask Style"
 		}, new GUILayoutOption[0]);
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (selection == 0)
 		{
 			preferenceContext = CONTEXT_EYE_COLOR;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (selection == 1)
 		{
 			preferenceContext = CONTEXT_PUPIL_STYLE;
 		}
-		if (RuntimeServices.EqualityOperator(obj, 2))
+		if (selection == 2)
 		{
 			preferenceContext = CONTEXT_MASK_STYLE;
 		}
@@ -845,22 +838,22 @@ public class FrostyPreferences : MonoBehaviour
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		// A spacer of 610 * 3 / 5 = 366 px pushes Quit and Done toward the right edge.
 		GUILayout.Space(mainWindowWidth * 3 / 5);
-		obj = GUILayout.Toolbar(-1, new string[2]
+		selection = GUILayout.Toolbar(-1, new string[2]
 		{
 			"Quit",
 			"Done"
 		}, new GUILayoutOption[0]);
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (selection == 0)
 		{
 			Application.Quit();
 		}
-		if (RuntimeServices.EqualityOperator(obj, 1))
+		if (selection == 1)
 		{
 			// Done closes the menu the same way Escape does from the main menu: it hides the
 			// cursor and saves.
 			preferenceContext = CONTEXT_HIDDEN;
 			Cursor.visible = false;
-			frostyPreferences.savePrefs();
+			savePrefs();
 		}
 		GUILayout.EndHorizontal();
 		GUILayout.EndVertical();

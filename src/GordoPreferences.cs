@@ -660,7 +660,7 @@ public class GordoPreferences : MonoBehaviour
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[]{});
 		GUILayout.Label("Gordo may be customized in many ways.  Select the way in wish you which to customize:", "PlainText", new GUILayoutOption[]{});
 		GUILayout.Label(string.Empty, "Divider", new GUILayoutOption[]{});
-		int selection = -1;
+		int selection;
 		// A toolbar given -1 shows no button as selected and returns the index only on the frame a
 		// button is clicked. Because -1 is passed every frame, each button acts as a one-shot
 		// action rather than a persistent tab.

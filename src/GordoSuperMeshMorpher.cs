@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using Array = System.Array;
 
 /// <summary>
 /// Blends several meshes that share one vertex count by weighting each with a ramp value. Ramp 0
@@ -62,7 +60,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		// Each vertex is the weighted sum of the same vertex in every source mesh. For example,
 		// weights 0.25 and 0.75 give a point three quarters of the way to mesh 1.
 		Vector3[] vec = new Vector3[m_Mesh.vertexCount];
-		Vector3 avg = new Vector3(0, 0, 0);
+		Vector3 avg;
 		for (int i = 0; i < vec.Length; i++)
 		{
 			avg = new Vector3(0, 0, 0);
@@ -78,7 +76,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		String nfo = String.Empty;
-		for (int i = 0; i < ramps.Length; i++) nfo = RuntimeServices.op_Addition(nfo, RuntimeServices.op_Addition(ramps[i], "\n"));
+		for (int i = 0; i < ramps.Length; i++) nfo += ramps[i] + "\n";
 		GUI.Label(new Rect(0, 0, 100, 400), nfo);
 	}
 
@@ -93,7 +91,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		for (; i < m_Meshes.Length; i++)
 			if (m_Meshes[i] == null)
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MeshMorpher mesh  ", i), " has not been setup correctly"));
+				Debug.Log("MeshMorpher mesh  " + i + " has not been setup correctly");
 				return;
 			}
 		if (m_Meshes.Length < 2)
@@ -110,7 +108,7 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 		for (; i < m_Meshes.Length; i++)
 			if (m_Meshes[i].vertexCount != count)
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Mesh ", i), " doesn't have the same number of vertices as the first mesh"));
+				Debug.Log("Mesh " + i + " doesn't have the same number of vertices as the first mesh");
 				return;
 			}
 		ramps = new float[m_Meshes.Length];

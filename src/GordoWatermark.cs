@@ -19,12 +19,9 @@ public class GordoWatermark : MonoBehaviour
 		// The alpha pulses between 0 and 0.5 with a period of 8π seconds, which is about 25 s.
 		// Real time is used so that time scaling does not affect it.
 		float alpha = Mathf.Sin(Time.realtimeSinceStartup * 0.25f) * 0.25f + 0.25f;
-		Color tmp;
-		float alf;
-		tmp = watermarkStyle.normal.textColor;
-		alf = alpha;
-		tmp.a = alf;
-		watermarkStyle.normal.textColor = tmp;
+		Color watermarkColor = watermarkStyle.normal.textColor;
+		watermarkColor.a = alpha;
+		watermarkStyle.normal.textColor = watermarkColor;
 		GUI.Label(new Rect(Screen.width / 2 - 300, Screen.height / 2 - 100, 600, 200), "DEMO", watermarkStyle);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -18,7 +17,7 @@ public class MMAltMirrorStyleController : MonoBehaviour
 		// The material is reloaded only when the style changes.
 		if (nextStyle == lastStyle) return;
 		lastStyle = nextStyle;
-		object matName = null;
+		string matName = null;
 		switch (nextStyle)
 		{
 			case 0:
@@ -49,8 +48,6 @@ public class MMAltMirrorStyleController : MonoBehaviour
 		Renderer maskRenderer = gameObject.GetComponent<Renderer>();
 		// Builds a Resources path such as "materials/Gold". A style outside 0 to 7 leaves matName
 		// null.
-		object materialPath = RuntimeServices.InvokeBinaryOperator("op_Addition", "materials/", matName);
-		if (!(materialPath is string)) materialPath = RuntimeServices.Coerce(materialPath, typeof (string));
-		maskRenderer.material = Resources.Load((String) materialPath) as Material;
+		maskRenderer.material = Resources.Load("materials/" + matName) as Material;
 	}
 }

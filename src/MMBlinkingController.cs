@@ -64,16 +64,12 @@ public class MMBlinkingController : MonoBehaviour
 		// of the blink.
 		float sineWave = Mathf.Sin(amt * 3.1415927f);
 		float ypos = baseY + offsetY * sineWave;
-		Vector3 tmp;
-		float y;
-		Vector3 tmp2;
-		tmp = leftEye.localPosition;
-		y = ypos;
-		tmp.y = y;
-		leftEye.localPosition = tmp;
+		Vector3 leftPosition = leftEye.localPosition;
+		leftPosition.y = ypos;
+		leftEye.localPosition = leftPosition;
 		ypos = rightBaseY + offsetY * sineWave;
-		tmp2 = rightEye.localPosition;
-		tmp2.y = ypos;
-		rightEye.localPosition = tmp2;
+		Vector3 rightPosition = rightEye.localPosition;
+		rightPosition.y = ypos;
+		rightEye.localPosition = rightPosition;
 	}
 }

@@ -748,60 +748,55 @@ public class MMPreferences : MonoBehaviour
 		GUILayout.Label(string.Empty, "Divider");
 		GUILayout.Label("Mirror Mirror may be customized in many ways.  Select the way in wish you which to customize:", "PlainText");
 		GUILayout.Label(string.Empty, "Divider");
-		object obj = null;
 		// Passing -1 keeps the toolbar showing no selection. It returns a button index only on the
 		// frame that button is clicked, so each click switches the context exactly once.
 		int selected = GUILayout.Toolbar(-1, new string[5] { "Floating", "Background", "Mask Style", "Camera", "Accessories" });
-		obj = selected;
-		if (object.Equals(obj, 0))
+		if (selected == 0)
 		{
 			preferenceContext = CONTEXT_FLOAT;
 		}
-		if (object.Equals(obj, 1))
+		if (selected == 1)
 		{
 			preferenceContext = CONTEXT_BACKDROP;
 		}
-		if (object.Equals(obj, 2))
+		if (selected == 2)
 		{
 			preferenceContext = CONTEXT_MASK_STYLE;
 		}
-		if (object.Equals(obj, 3))
+		if (selected == 3)
 		{
 			preferenceContext = CONTEXT_CAMERA;
 		}
-		if (object.Equals(obj, 4))
+		if (selected == 4)
 		{
 			preferenceContext = CONTEXT_ACCESSORIES;
 		}
 		// The highlight and fill toolbars are checked after the first toolbar on the same pass.
 		// Only one button can be clicked per event, so they never compete.
 		int highlightChoice = GUILayout.Toolbar(-1, new string[2] { "Highlight Color", "Highlight Position" });
-		obj = highlightChoice;
-		if (object.Equals(obj, 0))
+		if (highlightChoice == 0)
 		{
 			preferenceContext = CONTEXT_HIGHLIGHT_COLOR;
 		}
-		if (object.Equals(obj, 1))
+		if (highlightChoice == 1)
 		{
 			preferenceContext = CONTEXT_HIGHLIGHT_POSITION;
 		}
 		int fillLightChoice = GUILayout.Toolbar(-1, new string[2] { "Fill Light Color", "Fill Light Position" });
-		obj = fillLightChoice;
-		if (object.Equals(obj, 0))
+		if (fillLightChoice == 0)
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_COLOR;
 		}
-		if (object.Equals(obj, 1))
+		if (fillLightChoice == 1)
 		{
 			preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
 		}
 		int eyeChoice = GUILayout.Toolbar(-1, new string[2] { "Eye Color", "Pupil Style" });
-		obj = eyeChoice;
-		if (object.Equals(obj, 0))
+		if (eyeChoice == 0)
 		{
 			preferenceContext = CONTEXT_EYE_COLOR;
 		}
-		if (object.Equals(obj, 1))
+		if (eyeChoice == 1)
 		{
 			preferenceContext = CONTEXT_PUPIL_STYLE;
 		}
@@ -810,13 +805,12 @@ public class MMPreferences : MonoBehaviour
 		// Pushes the Quit/Done toolbar right by 610*3/5 = 366 px.
 		GUILayout.Space(mainWindowWidth * 3 / 5);
 		int exitChoice = GUILayout.Toolbar(-1, new string[2] { "Quit", "Done" });
-		obj = exitChoice;
-		if (object.Equals(obj, 0))
+		if (exitChoice == 0)
 		{
 			// Quit exits without calling savePrefs. Only Done and Escape persist changes.
 			Application.Quit();
 		}
-		if (object.Equals(obj, 1))
+		if (exitChoice == 1)
 		{
 			preferenceContext = CONTEXT_HIDDEN;
 			Cursor.visible = false;

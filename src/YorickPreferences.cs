@@ -208,10 +208,7 @@ public class YorickPreferences : MonoBehaviour
         // Sub-windows are centred horizontally and sit 10 units above the bottom of the 768-high
         // virtual screen. For example, 500x200 gives x = 262 and y = 558.
         float posX = (1024 - width) / 2;
-        Rect subWindowRect;
-
-        subWindowRect = new Rect(posX, 768 - height - 10, width, height);
-        return subWindowRect;
+        return new Rect(posX, 768 - height - 10, width, height);
     }
 
     public virtual void  DoCameraWindow()

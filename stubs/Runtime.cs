@@ -22,9 +22,6 @@ namespace Boo.Lang.Runtime
 
 		public static object Coerce(object value, Type toType) =>
 			value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType, CultureInfo.InvariantCulture);
-
-		public static object InvokeBinaryOperator(string operatorName, object left, object right) =>
-			typeof(RuntimeServices).GetMethod(operatorName).Invoke(null, new[] { left, right });
 	}
 }
 
