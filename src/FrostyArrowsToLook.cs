@@ -26,9 +26,9 @@ public class FrostyArrowsToLook : MonoBehaviour
 		yRot = Mathf.MoveTowards(yRot, vert, Time.deltaTime * speed);
 		
 		// Sine of up to a quarter turn gives an eased -1 to 1 curve that slows near the limits.
-		var xR = Mathf.Sin(xRot * 3.1415927f / 2);
+		var xR = Mathf.Sin(xRot * Mathf.PI / 2);
 		
-		var yR = Mathf.Sin(yRot * 3.1415927f / 2);
+		var yR = Mathf.Sin(yRot * Mathf.PI / 2);
 		
 		var arrowXRot = xR * horizontalAngleRange;
 		

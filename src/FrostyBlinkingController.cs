@@ -37,7 +37,7 @@ public class FrostyBlinkingController : MonoBehaviour
 			// Counts up from 0 to 1 across the half-second blink once the timer passes zero.
 			var f = -timeToNextBlink / blinkLength;
 			
-			if (f > 1 + 0.0f)
+			if (f > 1)
 			{
 				timeToNextBlink = Random.value * 3 + 3; // 3 to 6 seconds
 				// Progress 1 makes the sine zero, so the eyes land back at rest height.
@@ -53,7 +53,7 @@ public class FrostyBlinkingController : MonoBehaviour
 	public virtual void drawBlinkProgress(float amt)
 	{
 		// Sine over half a turn closes and reopens, for example 0.5 gives the full 5 unit drop.
-		var blinkAmt = Mathf.Sin(amt * 3.1415927f);
+		var blinkAmt = Mathf.Sin(amt * Mathf.PI);
 		
 		var yy = baseY + offsetY * blinkAmt;
 		

@@ -26,7 +26,7 @@ public class FrostyJawController : MonoBehaviour
 		}
 		
 		// Eases the jaw so it slows as it nears fully open.
-		var sa = Mathf.Sin(amountOpen * 3.1415927f / 2);
+		var sa = Mathf.Sin(amountOpen * Mathf.PI / 2);
 		
 		// Blends the two angles, for example half open gives about 0.71 open and 0.29 closed.
 		var rot = sa * rotationForMouthOpen + (1 - sa) * rotationForMouthClosed;

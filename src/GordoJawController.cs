@@ -14,7 +14,7 @@ public class GordoJawController : MonoBehaviour {
 		}
 		
 		// Sine easing: an amountOpen of 0.5 gives about 0.71.
-		float morphAmount = Mathf.Sin(amountOpen * 3.141592654f/2);
+		float morphAmount = Mathf.Sin(amountOpen * Mathf.PI/2);
 		
 		meshMorpher.SetMorph(morphAmount);
 	}

@@ -62,7 +62,7 @@ public class MMBlinkingController : MonoBehaviour
 	{
 		// sin(πt) is 0 at the ends and 1 halfway through, so the eyes drop 5 units at the midpoint
 		// of the blink.
-		float sineWave = Mathf.Sin(amt * 3.1415927f);
+		float sineWave = Mathf.Sin(amt * Mathf.PI);
 		float ypos = baseY + offsetY * sineWave;
 		Vector3 leftPosition = leftEye.localPosition;
 		leftPosition.y = ypos;

@@ -33,7 +33,7 @@ public class MMWelcomeSplash : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		windowRect3 = new Rect((Screen.width - 500) / 2, (Screen.height - 420) / 2, 500, 420);
+		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);
 	}
 
 	public virtual void AddSpikes(float winX)
