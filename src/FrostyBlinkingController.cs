@@ -55,19 +55,19 @@ public class FrostyBlinkingController : MonoBehaviour
 		// Sine over half a turn closes and reopens, for example 0.5 gives the full 5 unit drop.
 		var blinkAmt = Mathf.Sin(amt * Mathf.PI);
 		
-		var yy = baseY + offsetY * blinkAmt;
+		var leftY = baseY + offsetY * blinkAmt;
 		
 		var l = leftEye.localPosition;
 		
-		l.y = yy;
+		l.y = leftY;
 		
 		leftEye.localPosition = l;
 		
-		var rEYY = rightBaseY + offsetY * blinkAmt;
+		var rightY = rightBaseY + offsetY * blinkAmt;
 		
 		var r = rightEye.localPosition;
 		
-		r.y = rEYY;
+		r.y = rightY;
 		
 		rightEye.localPosition = r;
 	}

@@ -26,10 +26,10 @@ public class FrostyJawController : MonoBehaviour
 		}
 		
 		// Eases the jaw so it slows as it nears fully open.
-		var sa = Mathf.Sin(amountOpen * Mathf.PI / 2);
+		var amountOpenCurve = Mathf.Sin(amountOpen * Mathf.PI / 2);
 		
 		// Blends the two angles, for example half open gives about 0.71 open and 0.29 closed.
-		var rot = sa * rotationForMouthOpen + (1 - sa) * rotationForMouthClosed;
+		var rot = amountOpenCurve * rotationForMouthOpen + (1 - amountOpenCurve) * rotationForMouthClosed;
 		
 		transform.localEulerAngles = new Vector3(rot, 0.0f, 0.0f);
 	}

@@ -879,12 +879,12 @@ public class FrostyPreferences : MonoBehaviour
 	{
 		// Offsets are measured from the horizontal centre of the window. For a width of 610 the
 		// three pieces sit at x = 241, 278 and 285.
-		float num = topX / 2f - 64f;
-		float num2 = topX / 2f - 27f;
-		float num3 = topX / 2f - 20f;
-		GUI.Label(new Rect(num, 18f, 0f, 0f), string.Empty, "GoldLeaf");
-		GUI.Label(new Rect(num2, 3f, 0f, 0f), string.Empty, "IconFrame");
-		GUI.Label(new Rect(num3, 12f, 0f, 0f), string.Empty, "Skull");
+		float goldLeafX = topX / 2f - 64f;
+		float frameX = topX / 2f - 27f;
+		float skullX = topX / 2f - 20f;
+		GUI.Label(new Rect(goldLeafX, 18f, 0f, 0f), string.Empty, "GoldLeaf");
+		GUI.Label(new Rect(frameX, 3f, 0f, 0f), string.Empty, "IconFrame");
+		GUI.Label(new Rect(skullX, 12f, 0f, 0f), string.Empty, "Skull");
 	}
 
 	public virtual void DeathBadge(float x, float y)
@@ -892,15 +892,15 @@ public class FrostyPreferences : MonoBehaviour
 		// Draws the same three-piece layout as FancyTop, but at a given point. The ribbon goes 22
 		// px below y, the frame is shifted 3 px right, and the skull is inset 10 px right and 9 px
 		// down.
-		float x2 = x;
-		float num = x + 3f;
-		float num2 = x + 10f;
-		float num3 = y + 22f;
-		float num4 = y;
-		float num5 = y + 9f;
-		GUI.Label(new Rect(x2, num3, 0f, 0f), string.Empty, "RibbonRed");
-		GUI.Label(new Rect(num, num4, 0f, 0f), string.Empty, "IconFrame");
-		GUI.Label(new Rect(num2, num5, 0f, 0f), string.Empty, "Skull");
+		float ribbonLeft = x;
+		float frameLeft = x + 3f;
+		float skullLeft = x + 10f;
+		float ribbonTop = y + 22f;
+		float frameTop = y;
+		float skullTop = y + 9f;
+		GUI.Label(new Rect(ribbonLeft, ribbonTop, 0f, 0f), string.Empty, "RibbonRed");
+		GUI.Label(new Rect(frameLeft, frameTop, 0f, 0f), string.Empty, "IconFrame");
+		GUI.Label(new Rect(skullLeft, skullTop, 0f, 0f), string.Empty, "Skull");
 	}
 
 	public virtual void Main()

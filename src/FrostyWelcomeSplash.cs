@@ -27,21 +27,21 @@ public class FrostyWelcomeSplash : MonoBehaviour {
 	
 	// Really! Don't bring you my UI skin
 	public GUISkin mySkin;
-	int preferencesPaneWidth = 500;
-	int preferencesPaneHeight = 460;
-	Rect windowRect3;
+	int helpPaneWidth = 500;
+	int helpPaneHeight = 460;
+	Rect helpWindowRect;
 	
 	Vector2 scrollPosition;
-	float HroizSliderValue = 0.5f;
+	float HorizSliderValue = 0.5f;
 	float VertSliderValue = 0.5f;
 	bool ToggleBTN = false;
 	
 	/// <summary>
 	/// Centres the window once, using the screen size at Awake. Later drags move it through
-	/// windowRect3.
+	/// helpWindowRect.
 	/// </summary>
 	public void Awake() {
-		windowRect3 = new Rect (Screen.width/2 - preferencesPaneWidth/2, Screen.height/2 - preferencesPaneHeight/2 , preferencesPaneWidth, preferencesPaneHeight);
+		helpWindowRect = new Rect (Screen.width/2 - helpPaneWidth/2, Screen.height/2 - helpPaneHeight/2 , helpPaneWidth, helpPaneHeight);
 	}
 	
 	public void AddSpikes(float winX){
@@ -115,12 +115,12 @@ public class FrostyWelcomeSplash : MonoBehaviour {
 	
 			
   // Make the contents of the window
-    public void DoMyWindow3(int windowID) {
+    public void DoHelpWindow(int windowID) {
                      
     	// HERE GO ALL THE CONTROLS YOU WANT IN THE FIRST WINDOW
         
-        AddSpikes (windowRect3.width);	
-        FancyTop (windowRect3.width);
+        AddSpikes (helpWindowRect.width);	
+        FancyTop (helpWindowRect.width);
         
         GUILayout.Space (8);
         GUILayout.BeginVertical ();
@@ -178,7 +178,7 @@ public class FrostyWelcomeSplash : MonoBehaviour {
         GUILayout.EndVertical();
 		// Called after the layout closes, so it is placed by absolute position near the window
 		// corner.
-		WaxSeal(windowRect3.width,windowRect3.height);
+		WaxSeal(helpWindowRect.width,helpWindowRect.height);
 		        
          // A rect far larger than the window makes the whole window a drag handle.
          GUI.DragWindow(new Rect (0,0,10000,10000));
@@ -201,7 +201,7 @@ public class FrostyWelcomeSplash : MonoBehaviour {
 		Cursor.visible = true;
 		GUI.skin = mySkin;
     	// Register the window.
-     	windowRect3 = GUI.Window (0, windowRect3, DoMyWindow3, ""); 
+     	helpWindowRect = GUI.Window (0, helpWindowRect, DoHelpWindow, ""); 
         
         GUI.BeginGroup(new Rect(0,0,100,100));
         GUI.EndGroup();

@@ -38,14 +38,14 @@ public class GordoBlinkingController : MonoBehaviour {
 	public void drawBlinkProgress(float amt) {
 		// The sine peaks at the midpoint and returns to 0, so the eyes drop 5 units and come back.
 		var shaped = Mathf.Sin (amt*Mathf.PI);
-		var y = baseY + offsetY * shaped;
+		var leftY = baseY + offsetY * shaped;
 		var leftPosition = leftEye.localPosition;
-		leftPosition.y = y;
+		leftPosition.y = leftY;
 		leftEye.localPosition = leftPosition;
 		
-		var y2 = rightBaseY + offsetY * shaped;
+		var rightY = rightBaseY + offsetY * shaped;
 		var rightPosition = rightEye.localPosition;
-		rightPosition.y = y2;
+		rightPosition.y = rightY;
 		rightEye.localPosition = rightPosition;
 	}
 }

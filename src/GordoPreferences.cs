@@ -759,15 +759,15 @@ public class GordoPreferences : MonoBehaviour
 	/// the badge's top.
 	/// </summary>
 	public virtual void DeathBadge(float x, float y) {
-		float redX = x;
-		float ironX = x + 3;
-		float skullX = x + 10;
-		float redY = y + 22;
-		float ironY = y;
-		float skullY = y + 9;
-		GUI.Label(new Rect(redX , redY , 0 , 0), string.Empty, "RibbonRed");
-		GUI.Label(new Rect(ironX , ironY , 0 , 0), string.Empty, "IconFrame");
-		GUI.Label(new Rect(skullX , skullY , 0 , 0), string.Empty, "Skull");
+		float ribbonLeft = x;
+		float frameLeft = x + 3;
+		float skullLeft = x + 10;
+		float ribbonTop = y + 22;
+		float frameTop = y;
+		float skullTop = y + 9;
+		GUI.Label(new Rect(ribbonLeft , ribbonTop , 0 , 0), string.Empty, "RibbonRed");
+		GUI.Label(new Rect(frameLeft , frameTop , 0 , 0), string.Empty, "IconFrame");
+		GUI.Label(new Rect(skullLeft , skullTop , 0 , 0), string.Empty, "Skull");
 	}
 
 	public virtual void Main() {

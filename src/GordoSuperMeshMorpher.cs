@@ -75,9 +75,9 @@ public class GordoSuperMeshMorpher : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		String nfo = String.Empty;
-		for (int i = 0; i < ramps.Length; i++) nfo += ramps[i] + "\n";
-		GUI.Label(new Rect(0, 0, 100, 400), nfo);
+		String msg = String.Empty;
+		for (int i = 0; i < ramps.Length; i++) msg += ramps[i] + "\n";
+		GUI.Label(new Rect(0, 0, 100, 400), msg);
 	}
 
 	/// <summary>

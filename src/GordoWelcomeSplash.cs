@@ -40,15 +40,15 @@ public class GordoWelcomeSplash : MonoBehaviour
 
 	public GUISkin mySkin;
 
-	private int preferencesPaneWidth;
+	private int helpPaneWidth;
 
-	private int preferencesPaneHeight;
+	private int helpPaneHeight;
 
-	private Rect windowRect3;
+	private Rect helpWindowRect;
 
 	private Vector2 scrollPosition;
 
-	private float HroizSliderValue;
+	private float HorizSliderValue;
 
 	private float VertSliderValue;
 
@@ -57,11 +57,11 @@ public class GordoWelcomeSplash : MonoBehaviour
 	public virtual void Awake()
 	{
 		welcomeShown = true;
-		preferencesPaneWidth = 500;
-		preferencesPaneHeight = 460;
+		helpPaneWidth = 500;
+		helpPaneHeight = 460;
 		// Centres the help window using the screen size at Awake.
-		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);
-		HroizSliderValue = 0.5f;
+		helpWindowRect = new Rect((Screen.width - helpPaneWidth) / 2, (Screen.height - helpPaneHeight) / 2, helpPaneWidth, helpPaneHeight);
+		HorizSliderValue = 0.5f;
 		VertSliderValue = 0.5f;
 	}
 
@@ -113,12 +113,12 @@ public class GordoWelcomeSplash : MonoBehaviour
 		GUI.Label(new Rect(SkullOffsetX, SkullOffsetY, 0, 0), String.Empty, "Skull");
 	}
 
-	public virtual void DoMyWindow3(int windowID)
+	public virtual void DoHelpWindow(int windowID)
 	{
 		// The window width is passed as a float, and the spike count is worked out again on every
 		// GUI pass.
-		AddSpikes(windowRect3.width);
-		FancyTop(windowRect3.width);
+		AddSpikes(helpWindowRect.width);
+		FancyTop(helpWindowRect.width);
 		GUILayout.Space(8);
 		GUILayout.BeginVertical();
 		GUILayout.Label("Gordo");
@@ -170,7 +170,7 @@ public class GordoWelcomeSplash : MonoBehaviour
 			Cursor.visible = false;
 		}
 		GUILayout.EndVertical();
-		WaxSeal(windowRect3.width, windowRect3.height);
+		WaxSeal(helpWindowRect.width, helpWindowRect.height);
 		// The drag area is far larger than any window, so the whole window can be dragged.
 		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
 	}
@@ -190,7 +190,7 @@ public class GordoWelcomeSplash : MonoBehaviour
 		Cursor.visible = true;
 		GUI.skin = mySkin;
 		// The returned rect is stored so that a dragged window stays where it was left.
-		windowRect3 = GUI.Window(0, windowRect3, DoMyWindow3, String.Empty);
+		helpWindowRect = GUI.Window(0, helpWindowRect, DoHelpWindow, String.Empty);
 		GUI.BeginGroup(new Rect(0, 0, 100, 100));
 		GUI.EndGroup();
 	}

@@ -31,10 +31,10 @@ public class MMArrowsToLook : MonoBehaviour
 		xRot = Mathf.MoveTowards(xRot, targetXRot, Time.deltaTime * speed);
 		yRot = Mathf.MoveTowards(yRot, targetYRot, Time.deltaTime * speed);
 		// The sine eases the ends of the swing. ±1 maps to ±angleRange, which is 20 degrees.
-		float cosX = Mathf.Sin(xRot * Mathf.PI / 2);
-		float cosY = Mathf.Sin(yRot * Mathf.PI / 2);
-		float targetRotX = cosX * angleRange;
-		float targetRotY = cosY * angleRange;
+		float sinX = Mathf.Sin(xRot * Mathf.PI / 2);
+		float sinY = Mathf.Sin(yRot * Mathf.PI / 2);
+		float targetRotX = sinX * angleRange;
+		float targetRotY = sinY * angleRange;
 		transformToPivot.localEulerAngles = new Vector3(-targetRotY, targetRotX, 0);
 	}
 }

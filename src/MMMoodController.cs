@@ -69,22 +69,22 @@ public class MMMoodController : MonoBehaviour {
 		if ( targetMood == MOOD_ASLEEP ) blockAmount = Mathf.Min( (float)(blockAmount + Time.deltaTime), 1 ); else blockAmount = Mathf.Max( (float)(blockAmount - Time.deltaTime), 0 );
 		
 		//Brows
-		float target1y = browBaseY + browRange*-moodAxis;
+		float browY = browBaseY + browRange*-moodAxis;
 		// Axis -1 (smiling) raises the brow by browRange, e.g. 18 to 22; furious drops it to 14.
 		Vector3 browPosition = brow.transform.localPosition;
-		browPosition.y = target1y;
+		browPosition.y = browY;
 		brow.transform.localPosition = browPosition;
 		
 		//Left Mouth
-		float target2y = lipBaseY + lipRange*-moodAxis;
+		float leftMouthY = lipBaseY + lipRange*-moodAxis;
 		Vector3 leftMouthPosition = leftMouth.transform.localPosition;
-		leftMouthPosition.y = target2y;
+		leftMouthPosition.y = leftMouthY;
 		leftMouth.transform.localPosition = leftMouthPosition;
 		
 		//Right Mouth
-		float target3y = lipBaseY + lipRange*-moodAxis;
+		float rightMouthY = lipBaseY + lipRange*-moodAxis;
 		Vector3 rightMouthPosition = rightMouth.transform.localPosition;
-		rightMouthPosition.y = target3y;
+		rightMouthPosition.y = rightMouthY;
 		rightMouth.transform.localPosition = rightMouthPosition;
 	}
 	

@@ -19,21 +19,21 @@ public class MMWelcomeSplash : MonoBehaviour
 	float WSribbonOffsetY;
 	int spikeCount;
 	public GUISkin mySkin;
-	int preferencesPaneWidth = 500;
-	int preferencesPaneHeight = 420;
+	int helpPaneWidth = 500;
+	int helpPaneHeight = 420;
 	/// <summary>
 	/// Centred for a 500 by 420 window at the screen size at Awake. GUI.Window then writes any
 	/// dragged position back here.
 	/// </summary>
-	Rect windowRect3;
+	Rect helpWindowRect;
 	Vector2 scrollPosition;
-	float HroizSliderValue = 0.5f;
+	float HorizSliderValue = 0.5f;
 	float VertSliderValue = 0.5f;
 	bool ToggleBTN;
 
 	public virtual void Awake()
 	{
-		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);
+		helpWindowRect = new Rect((Screen.width - helpPaneWidth) / 2, (Screen.height - helpPaneHeight) / 2, helpPaneWidth, helpPaneHeight);
 	}
 
 	public virtual void AddSpikes(float winX)
@@ -88,12 +88,12 @@ public class MMWelcomeSplash : MonoBehaviour
 		GUI.Label(new Rect(SkullOffsetX, SkullOffsetY, 0f, 0f), "", "Skull");
 	}
 
-	public virtual void DoMyWindow3(int windowID)
+	public virtual void DoHelpWindow(int windowID)
 	{
 		// Spikes and top ornaments are drawn before the layout content. The wax seal is drawn
 		// after it, so it sits on top.
-		AddSpikes(windowRect3.width);
-		FancyTop(windowRect3.width);
+		AddSpikes(helpWindowRect.width);
+		FancyTop(helpWindowRect.width);
 		GUILayout.Space(8f);
 		GUILayout.BeginVertical();
 		GUILayout.Label("Mirror Mirror Special Edition");
@@ -149,7 +149,7 @@ public class MMWelcomeSplash : MonoBehaviour
 		}
 
 		GUILayout.EndVertical();
-		WaxSeal(windowRect3.width, windowRect3.height);
+		WaxSeal(helpWindowRect.width, helpWindowRect.height);
 		// Makes the whole window a drag handle. It is called last so the Okay button above still
 		// receives its clicks.
 		GUI.DragWindow(new Rect(0f, 0f, 10000f, 10000f));
@@ -178,7 +178,7 @@ public class MMWelcomeSplash : MonoBehaviour
 		GUI.skin = mySkin;
 		// Uses window id 0. The registration window uses 99, so the two can be open at the same
 		// time.
-		windowRect3 = GUI.Window(0, windowRect3, DoMyWindow3, System.String.Empty);
+		helpWindowRect = GUI.Window(0, helpWindowRect, DoHelpWindow, System.String.Empty);
 		GUI.BeginGroup(new Rect(0f, 0f, 100f, 100f));
 		GUI.EndGroup();
 	}

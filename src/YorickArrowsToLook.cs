@@ -71,9 +71,9 @@ public class YorickArrowsToLook : MonoBehaviour
         // Sine softens the end of the swing; full press gives sin(90°) × 20 = 20 degrees.
         float effRotX = Mathf.Sin(xRot * Mathf.PI / 2);
         float effRotY = Mathf.Sin(yRot * Mathf.PI / 2);
-        float angleZ = effRotX * angleRange;
+        float angleY = effRotX * angleRange;
         float angleX = effRotY * angleRange;
 
-        transformToPivot.localEulerAngles = new Vector3(-angleX, angleZ, 0);
+        transformToPivot.localEulerAngles = new Vector3(-angleX, angleY, 0);
     }
 }

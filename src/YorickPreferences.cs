@@ -629,36 +629,36 @@ public class YorickPreferences : MonoBehaviour
         GUILayout.Label("", "Divider");
         GUILayout.Label("Yorick may be customized in many ways.  Select the way in wish you which to customize:", "PlainText");
         GUILayout.Label("", "Divider");
-        int fingerChoice;
+        int selection;
         // A toolbar given -1 as its selection returns -1 except on the pass where a button is
         // clicked. This makes each row act as a set of plain buttons, and no choice persists
         // between frames.
-        fingerChoice = GUILayout.Toolbar(-1, new string[] {"Floating", "Accessories", "Camera", "Background"});
-        if (fingerChoice == 0)
+        selection = GUILayout.Toolbar(-1, new string[] {"Floating", "Accessories", "Camera", "Background"});
+        if (selection == 0)
             preferenceContext = CONTEXT_FLOAT;
-        if (fingerChoice == 1)
+        if (selection == 1)
             preferenceContext = CONTEXT_ACCESSORIES;
-        if (fingerChoice == 2)
+        if (selection == 2)
             preferenceContext = CONTEXT_CAMERA;
-        if (fingerChoice == 3)
+        if (selection == 3)
             preferenceContext = CONTEXT_BACKDROP;
 
-        fingerChoice = GUILayout.Toolbar(-1, new string[] {"Highlight Color", "Highlight Position"});
-        if (fingerChoice == 0)
+        selection = GUILayout.Toolbar(-1, new string[] {"Highlight Color", "Highlight Position"});
+        if (selection == 0)
             preferenceContext = CONTEXT_HIGHLIGHT_COLOR;
-        if (fingerChoice == 1)
+        if (selection == 1)
             preferenceContext = CONTEXT_HIGHLIGHT_POSITION;
 
-        fingerChoice = GUILayout.Toolbar(-1, new string[] {"Fill Light Color", "Fill Light Position"});
-        if (fingerChoice == 0)
+        selection = GUILayout.Toolbar(-1, new string[] {"Fill Light Color", "Fill Light Position"});
+        if (selection == 0)
             preferenceContext = CONTEXT_FILL_LIGHT_COLOR;
-        if (fingerChoice == 1)
+        if (selection == 1)
             preferenceContext = CONTEXT_FILL_LIGHT_POSITION;
 
-        fingerChoice = GUILayout.Toolbar(-1, new string[] {"Eye Color", "Pupil Style"});
-        if (fingerChoice == 0)
+        selection = GUILayout.Toolbar(-1, new string[] {"Eye Color", "Pupil Style"});
+        if (selection == 0)
             preferenceContext = CONTEXT_EYE_COLOR;
-        if (fingerChoice == 1)
+        if (selection == 1)
             preferenceContext = CONTEXT_PUPIL_STYLE;
 
         GUILayout.Label("", "Divider");
@@ -668,12 +668,12 @@ public class YorickPreferences : MonoBehaviour
         GUILayout.Space(mainWindowWidth * 3 / 5);
         int quitButton = 0;
         int doneButton = 1;
-        fingerChoice = GUILayout.Toolbar(-1, new string[] {"Quit", "Done"});
+        selection = GUILayout.Toolbar(-1, new string[] {"Quit", "Done"});
         // Application.Quit does not save here. Only Done or an Escape press writes the
         // preferences.
-        if (fingerChoice == quitButton)
+        if (selection == quitButton)
             Application.Quit();
-        if (fingerChoice == doneButton) {
+        if (selection == doneButton) {
             // Done mirrors Escape from the main window: it hides the menu, hides the cursor and
             // saves.
             this.preferenceContext = CONTEXT_HIDDEN;
@@ -718,18 +718,18 @@ public class YorickPreferences : MonoBehaviour
 
         //--- Get the computed box positions
         
-        float posR = x;
+        float ribbonLeft = x;
         // The frame and skull offsets match FancyTop's relative spacing: frame 3 right, skull 10
         // right and 9 down. The ribbon sits 22 below the frame.
-        float posF = x+3;
-        float posS = x+10;
-        float ratY = y+22;
-        float fraY = y;
-        float skuY = y+9;
+        float frameLeft = x+3;
+        float skullLeft = x+10;
+        float ribbonTop = y+22;
+        float frameTop = y;
+        float skullTop = y+9;
         
-        GUI.Label(new Rect(posR, ratY, 0, 0), "", "RibbonRed");
-        GUI.Label(new Rect(posF, fraY, 0, 0), "", "IconFrame");
-        GUI.Label(new Rect(posS, skuY, 0, 0), "", "Skull");
+        GUI.Label(new Rect(ribbonLeft, ribbonTop, 0, 0), "", "RibbonRed");
+        GUI.Label(new Rect(frameLeft, frameTop, 0, 0), "", "IconFrame");
+        GUI.Label(new Rect(skullLeft, skullTop, 0, 0), "", "Skull");
     }
 
     public virtual void  Main()

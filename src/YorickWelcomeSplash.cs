@@ -20,13 +20,13 @@ public class YorickWelcomeSplash : MonoBehaviour
 	private float WSribbonOffsetY;
 	private int spikeCount;
 	public GUISkin mySkin;
-	private int preferencesPaneWidth = 500;
-	private int preferencesPaneHeight = 420;
-	private Rect windowRect3;
+	private int helpPaneWidth = 500;
+	private int helpPaneHeight = 420;
+	private Rect helpWindowRect;
 	
 	private Vector2 scrollPosition;
 	
-	private float HroizSliderValue = 0.5f;
+	private float HorizSliderValue = 0.5f;
 	
 	private float VertSliderValue = 0.5f;
 	
@@ -35,7 +35,7 @@ public class YorickWelcomeSplash : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Centres the 500 by 420 window: on an 800 by 600 screen its corner is at (150, 90).
-		windowRect3 = new Rect((Screen.width - preferencesPaneWidth) / 2, (Screen.height - preferencesPaneHeight) / 2, preferencesPaneWidth, preferencesPaneHeight);
+		helpWindowRect = new Rect((Screen.width - helpPaneWidth) / 2, (Screen.height - helpPaneHeight) / 2, helpPaneWidth, helpPaneHeight);
 	}
 	
 	public virtual void AddSpikes(float winX)
@@ -90,11 +90,11 @@ public class YorickWelcomeSplash : MonoBehaviour
 		GUI.Label(new Rect(SkullOffsetX, SkullOffsetY, 0f, 0f), string.Empty, "Skull");
 	}
 	
-	public virtual void DoMyWindow3(int windowID)
+	public virtual void DoHelpWindow(int windowID)
 	{
 		// These use GUI.Label with fixed rects, so they are placed outside the GUILayout flow.
-		AddSpikes(windowRect3.width);
-		FancyTop(windowRect3.width);
+		AddSpikes(helpWindowRect.width);
+		FancyTop(helpWindowRect.width);
 		GUILayout.Space(8);
 		GUILayout.BeginVertical();
 		GUILayout.Label("Yorick Special Edition");
@@ -150,7 +150,7 @@ public class YorickWelcomeSplash : MonoBehaviour
 		}
 
 		GUILayout.EndVertical();
-		WaxSeal(windowRect3.width, windowRect3.height);
+		WaxSeal(helpWindowRect.width, helpWindowRect.height);
 		// Called last so the controls above get their clicks first; the oversized rect makes the
 		// whole window a drag handle.
 		GUI.DragWindow(new Rect(0f, 0f, 10000f, 10000f));
@@ -169,7 +169,7 @@ public class YorickWelcomeSplash : MonoBehaviour
 		Cursor.visible = true;
 		GUI.skin = mySkin;
 		// The returned rect is stored so a drag moves the window on later frames.
-		windowRect3 = GUI.Window(0, windowRect3, DoMyWindow3, string.Empty);
+		helpWindowRect = GUI.Window(0, helpWindowRect, DoHelpWindow, string.Empty);
 		GUI.BeginGroup(new Rect(0, 0, 100, 100));
 		GUI.EndGroup();
 	}
