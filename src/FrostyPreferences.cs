@@ -902,8 +902,4 @@ public class FrostyPreferences : MonoBehaviour
 		GUI.Label(new Rect(frameLeft, frameTop, 0f, 0f), string.Empty, "IconFrame");
 		GUI.Label(new Rect(skullLeft, skullTop, 0f, 0f), string.Empty, "Skull");
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -40,5 +40,4 @@ public class GordoHighlightController : MonoBehaviour {
 		case 8: transform.position = new Vector3(-xdist, 20f-ydist,zdist-30); break;
 		}
 	}
-	public void  Main (){}
 }

@@ -18,5 +18,4 @@ public class GordoJawController : MonoBehaviour {
 		
 		meshMorpher.SetMorph(morphAmount);
 	}
-	public void  Main (){}
 }

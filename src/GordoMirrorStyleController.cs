@@ -32,5 +32,4 @@ public class GordoMirrorStyleController : MonoBehaviour {
 		materials[1] = materialToLoad as Material;
 		renderer.materials = materials;
 	}
-	public void  Main (){}
 }

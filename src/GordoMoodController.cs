@@ -64,6 +64,4 @@ public class GordoMoodController : MonoBehaviour {
 		GUI.color = guiColor;
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), cameraBlockerMaterial);
 	}
-
-	public void  Main (){}
 }

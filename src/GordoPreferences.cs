@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GordoPreferences : MonoBehaviour
@@ -768,8 +766,5 @@ public class GordoPreferences : MonoBehaviour
 		GUI.Label(new Rect(ribbonLeft , ribbonTop , 0 , 0), string.Empty, "RibbonRed");
 		GUI.Label(new Rect(frameLeft , frameTop , 0 , 0), string.Empty, "IconFrame");
 		GUI.Label(new Rect(skullLeft , skullTop , 0 , 0), string.Empty, "Skull");
-	}
-
-	public virtual void Main() {
 	}
 }

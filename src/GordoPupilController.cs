@@ -1,9 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
-using Array = System.Array;
-using String = System.String;
 
 /// <summary>
 /// Shows the pupil mesh and the eye-glow particles according to the stored preferences, and resets
@@ -25,10 +21,6 @@ public class GordoPupilController : MonoBehaviour
 	public Material cyanParticleMaterial;
 
 	public Material whiteParticleMaterial;
-
-	public GordoPupilController()
-	{
-	}
 
 	public virtual void Update()
 	{

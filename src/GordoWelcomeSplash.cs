@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
-using UnityScript.Lang;
-using Array = System.Array;
 using String = System.String;
 
 [Serializable]

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -10,10 +9,6 @@ public class MMAccessoriesController : MonoBehaviour
 	private Transform pirate;
 
 	private Transform horns;
-
-	public MMAccessoriesController()
-	{
-	}
 
 	public virtual void Awake()
 	{

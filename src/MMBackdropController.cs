@@ -1,15 +1,10 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
 public class MMBackdropController : MonoBehaviour
 {
 	private int lastValue;
-
-	public MMBackdropController()
-	{
-	}
 
 	public virtual void Update()
 	{

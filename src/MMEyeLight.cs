@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class MMEyeLight : MonoBehaviour
 {
-	public MMEyeLight()
-	{
-	}
-
 	public virtual void Update()
 	{
 		var eyeLight = MMPreferences.eyeColor;

@@ -76,6 +76,4 @@ public class MMFillLightController : MonoBehaviour {
 				break;
 		}
 	}
-	public virtual void Main () {
-	}
 }

@@ -16,6 +16,4 @@ public class MMFloatingController : MonoBehaviour {
 			t.eulerAngles = new Vector3( 0, 0, 0);
 		}
 	}
-	public virtual void Main () {
-	}
 }

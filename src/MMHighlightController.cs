@@ -71,6 +71,4 @@ public class MMHighlightController : MonoBehaviour {
 				break;
 		}
 	}
-	public virtual void Main () {
-	}
 }

@@ -30,6 +30,4 @@ public class MMJawController : MonoBehaviour {
 		thePos.y=newYPos;
 		transformToPivot.localPosition=thePos;
 	}
-	public virtual void Main () {
-	}
 }

@@ -50,7 +50,4 @@ public class MMMirrorStyleController : MonoBehaviour {
 		mats[1] = (Material)matForStyle;
 		skinnedMeshRenderer.materials = mats;
 	}
-	
-	public virtual void Main () {
-	}
 }

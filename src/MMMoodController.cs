@@ -98,7 +98,4 @@ public class MMMoodController : MonoBehaviour {
 			GUI.DrawTexture( new Rect( 0, 0, Screen.width, Screen.height ), cameraBlockerMaterial );
 		}
 	}
-	
-	public virtual void Main () {
-	}
 }

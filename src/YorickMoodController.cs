@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 
-using Object = UnityEngine.Object;
-
 [Serializable]
 public class YorickMoodController : MonoBehaviour
 {

@@ -731,8 +731,4 @@ public class YorickPreferences : MonoBehaviour
         GUI.Label(new Rect(frameLeft, frameTop, 0, 0), "", "IconFrame");
         GUI.Label(new Rect(skullLeft, skullTop, 0, 0), "", "Skull");
     }
-
-    public virtual void  Main()
-    {
-    }
 }

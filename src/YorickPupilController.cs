@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class YorickPupilController : MonoBehaviour
@@ -71,9 +70,5 @@ public class YorickPupilController : MonoBehaviour
 				particleRenderer.material = whiteParticleMaterial;
 				break;
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -173,8 +173,4 @@ public class YorickWelcomeSplash : MonoBehaviour
 		GUI.BeginGroup(new Rect(0, 0, 100, 100));
 		GUI.EndGroup();
 	}
-	
-	public virtual void Main()
-	{
-	}
 }
