@@ -94,7 +94,7 @@ public class MMPreferences : MonoBehaviour
 		eyeColor = PlayerPrefs.GetInt("MMeyeColor");
 		// Floating is stored as an int: exactly 1 means true, and any other stored value means
 		// false.
-		floating = ((PlayerPrefs.GetInt("MMfloating") == 1) ? true : false);
+		floating = PlayerPrefs.GetInt("MMfloating") == 1;
 		pupilStyle = PlayerPrefs.GetInt("MMpupilStyle");
 		accessories = PlayerPrefs.GetInt("MMaccessories");
 		cameraZoom = PlayerPrefs.GetFloat("MMcameraZoom");

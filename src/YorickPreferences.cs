@@ -115,7 +115,7 @@ public class YorickPreferences : MonoBehaviour
 
     public virtual void  Awake()
     {
-        this.loadPrefs();
+        loadPrefs();
     }
 
     public virtual void  Update()
@@ -140,7 +140,7 @@ public class YorickPreferences : MonoBehaviour
                 preferenceContext = CONTEXT_MAIN;
                 Cursor.visible = true;
             }
-            this.savePrefs();
+            savePrefs();
         }
     }
 
@@ -676,9 +676,9 @@ public class YorickPreferences : MonoBehaviour
         if (selection == doneButton) {
             // Done mirrors Escape from the main window: it hides the menu, hides the cursor and
             // saves.
-            this.preferenceContext = CONTEXT_HIDDEN;
+            preferenceContext = CONTEXT_HIDDEN;
             Cursor.visible = false;
-            this.savePrefs();
+            savePrefs();
         }
         GUILayout.EndHorizontal();
         GUILayout.EndVertical();
